@@ -1,0 +1,35 @@
+using System.Drawing;
+
+namespace PrntLib
+{
+    /// <summary>
+    /// Font and colour for one piece of printed text.
+    /// </summary>
+    public class TextSettings
+    {
+        private Font textFont;
+        public Font TextFont
+        {
+            get { return textFont; }
+            set { textFont = value; }
+        }
+
+        private Color textColor;
+        public Color TextColor
+        {
+            get { return textColor; }
+            set { textColor = value; }
+        }
+
+        /// <summary>
+        /// The defaults make a new instance usable at once; GridPrinter relies on this when it sets
+        /// only the font.
+        /// </summary>
+        public TextSettings()
+        {
+            textFont = new Font("Arial", 10);
+            textColor = Color.Black;
+        }
+
+    }
+}
