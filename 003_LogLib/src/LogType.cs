@@ -5,6 +5,6 @@ namespace LogLib
     /// </summary>
     public enum LogType
     {
-        Error, Warning, Information
+        Error, Warning, Information, CrucialError
     }
 }

@@ -177,9 +177,9 @@ namespace RptLib
     /// </summary>
     public enum SamplingType
     {
-        Instant,
+        Average,
         Minimum,
         Maximum,
-        Average
+        Instant
     };
 }
