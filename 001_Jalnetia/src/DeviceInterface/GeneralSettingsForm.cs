@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Jalnetia.DeviceInterface.UserFiles;
-using Jalnetia.Settings.GenSetting;
+using static Jalnetia.Settings.GenSetting;
 using Jalnetia.Utilities;
 using Microsoft.Win32;
 

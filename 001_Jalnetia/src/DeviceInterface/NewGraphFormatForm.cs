@@ -129,10 +129,10 @@ namespace Jalnetia.DeviceInterface {
 
         private static int FindSamplingTypeIndex(SamplingType type) {
             switch(type) {
-                case SamplingType.Avarage: return 0;
+                case SamplingType.Average: return 0;
                 case SamplingType.Minimum: return 1;
                 case SamplingType.Maximum: return 2;
-                case SamplingType.Regular: return 3;
+                case SamplingType.Instant: return 3;
                 }
 
             return -1;
@@ -323,7 +323,7 @@ namespace Jalnetia.DeviceInterface {
             repFormat.DateFormat = dateFormats[comboBoxDate.SelectedIndex];
             repFormat.TimeFormat = timeFormats[comboBoxTime.SelectedIndex];
             repFormat.RealTimeUsage = comboBoxTimeFormat.SelectedIndex == 0;
-            // This cast assumes the combo's item order matches the SamplingType values.
+            // The combo's item order matches the SamplingType values, so the index casts straight.
             // FindSamplingTypeIndex maps them explicitly in the other direction.
             repFormat.SamplingType = (SamplingType)comboBoxSamplingType.SelectedIndex;
             repFormat.SamplingPeriod = samplingPeriodValues[comboBoxSamplingPeriod.SelectedIndex];
