@@ -18,8 +18,8 @@ namespace Jalnetia.DeviceInterface
 	{
 		private delegate void UpdateReportGridCallBack();
 
-		PrntLib.DGridPrinter printer;
-		readonly ReportDataGenerator reportDataGenerator;
+		PrntLib.GridPrinter printer;
+		readonly Reporting.ReportManager reportDataGenerator;
 		readonly RegisteredDevices registeredDevices;
 		object[,] gridData;
 		string reportInfo = "";
@@ -50,9 +50,9 @@ namespace Jalnetia.DeviceInterface
 		public ReportViewerForm()
 		{
 			InitializeComponent();
-			printer = new DGridPrinter();
+			printer = new GridPrinter();
 		}
-		public ReportViewerForm(RegisteredDevices registeredDevices, ReportDataGenerator reportDataGenerator) : this()
+		public ReportViewerForm(RegisteredDevices registeredDevices, Reporting.ReportManager reportDataGenerator) : this()
 		{
 			this.reportDataGenerator = reportDataGenerator;
 			this.registeredDevices = registeredDevices;
@@ -719,12 +719,12 @@ namespace Jalnetia.DeviceInterface
 
 			printer.PrintMargins = margins;
 
-			printer.PrintSettings.DefaultPageSettings.Landscape = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Landscape;
+			printer.PrinterSett.DefaultPageSettings.Landscape = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Landscape;
 			// Margins and paper size are set on both the printer settings and the print document
 			// so the preview uses the same page layout.
-			printer.PrintSettings.DefaultPageSettings.Margins = margins;
-			printer.PrintSettings.DefaultPageSettings.PaperSize = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Size;
-			printer.printDocument.DefaultPageSettings.PaperSize = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Size;
+			printer.PrinterSett.DefaultPageSettings.Margins = margins;
+			printer.PrinterSett.DefaultPageSettings.PaperSize = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Size;
+			printer.Document.DefaultPageSettings.PaperSize = reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Size;
 
 			if(reportDataGenerator.CalculateStatistics)
 				printer.PrintPreviewDataGridView(statisticsGrid);
