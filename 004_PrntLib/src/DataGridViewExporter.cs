@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Fonts;
 using System.Runtime.InteropServices;
 
 namespace PrntLib
@@ -80,6 +81,9 @@ namespace PrntLib
 
         public static void ExportToPdf(DataGridView dataGridView, string dosyaAdi)
         {
+            // Outside Windows PDFsharp finds no system fonts; its failsafe resolver supplies one.
+            if (GlobalFontSettings.FontResolver == null)
+                GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             PdfDocument pdfBelge = new PdfDocument();
             XFont font = new XFont("Arial", 8);
             PdfPage pdfSayfa = null;

@@ -1,8 +1,9 @@
 namespace PrntLib
 {
     /// <summary>
-    /// Holds per-grid print options. Of these, only PrintHeaders and HeaderText are read by
-    /// GridPrinter; the banner style is fixed there.
+    /// Holds per-grid print options. GridPrinter prints HeaderText in a banner of fixed style in
+    /// HeaderSettings' font when PrintHeaders, page numbers when PrintPageNumbers, and data cells
+    /// with DataSettings and CellProperties' alignment; the footer members are not printed.
     /// </summary>
     public class GridPrintSettings
     {
@@ -74,8 +75,8 @@ namespace PrntLib
         }
 
         /// <summary>
-        /// Cell size and alignment for data cells are set per column by GridPrinter, so these
-        /// defaults do not reach printed cells.
+        /// Data cells take their alignment from here; their size is set per column by GridPrinter,
+        /// so the size defaults do not reach printed cells.
         /// </summary>
         private CellSettings cellProperties = new CellSettings();
         public CellSettings CellProperties

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -63,6 +64,167 @@ namespace PrntLib
             set { currentGrid = value; }
         }
 
+        /// <summary>
+        /// Printed on every page in the banner at the top, in TitleFont.
+        /// </summary>
+        public string Title
+        {
+            get { return dgvPrintSettings.HeaderText; }
+            set
+            {
+                dgvPrintSettings.HeaderText = value;
+                dgvPrintSettings.PrintHeaders = !string.IsNullOrEmpty(value);
+            }
+        }
+
+        public Font TitleFont
+        {
+            get { return dgvPrintSettings.HeaderSettings.TextFont; }
+            set { dgvPrintSettings.HeaderSettings.TextFont = value; }
+        }
+
+        /// <summary>
+        /// Printed on the first page only, under the title, centred and wrapped to the printable
+        /// width.
+        /// </summary>
+        private string subTitle;
+        public string SubTitle
+        {
+            get { return subTitle; }
+            set { subTitle = value; }
+        }
+
+        private TextSettings subTitleSettings = new TextSettings();
+        public Font SubTitleFont
+        {
+            get { return subTitleSettings.TextFont; }
+            set { subTitleSettings.TextFont = value; }
+        }
+
+        public StringFormatFlags SubTitleFormatFlags
+        {
+            get { return subTitleSettings.FormatFlags; }
+            set { subTitleSettings.FormatFlags = value; }
+        }
+
+        public bool PageNumbers
+        {
+            get { return dgvPrintSettings.PrintPageNumbers; }
+            set { dgvPrintSettings.PrintPageNumbers = value; }
+        }
+
+        /// <summary>
+        /// The page number goes under the title when true, else at the foot of the page,
+        /// FooterSpacing below the last row's space.
+        /// </summary>
+        private bool pageNumberInHeader;
+        public bool PageNumberInHeader
+        {
+            get { return pageNumberInHeader; }
+            set { pageNumberInHeader = value; }
+        }
+
+        /// <summary>
+        /// In the header, false puts the page number on the title's own line.
+        /// </summary>
+        private bool pageNumberOnSeparateLine;
+        public bool PageNumberOnSeparateLine
+        {
+            get { return pageNumberOnSeparateLine; }
+            set { pageNumberOnSeparateLine = value; }
+        }
+
+        private StringAlignment pageNumberAlignment;
+        public StringAlignment PageNumberAlignment
+        {
+            get { return pageNumberAlignment; }
+            set { pageNumberAlignment = value; }
+        }
+
+        /// <summary>
+        /// Printed before the page number, as in "Sayfa 2".
+        /// </summary>
+        private string pageText = "";
+        public string PageText
+        {
+            get { return pageText; }
+            set { pageText = value; }
+        }
+
+        /// <summary>
+        /// Adds the page count after the number, as in "2 / 5".
+        /// </summary>
+        private bool showTotalPageNumber;
+        public bool ShowTotalPageNumber
+        {
+            get { return showTotalPageNumber; }
+            set { showTotalPageNumber = value; }
+        }
+
+        public StringAlignment CellAlignment
+        {
+            get { return dgvPrintSettings.CellProperties.Alignment; }
+            set { dgvPrintSettings.CellProperties.Alignment = value; }
+        }
+
+        private StringAlignment headerCellAlignment = StringAlignment.Center;
+        public StringAlignment HeaderCellAlignment
+        {
+            get { return headerCellAlignment; }
+            set { headerCellAlignment = value; }
+        }
+
+        public StringFormatFlags CellFormatFlags
+        {
+            get { return dgvPrintSettings.DataSettings.FormatFlags; }
+            set { dgvPrintSettings.DataSettings.FormatFlags = value; }
+        }
+
+        /// <summary>
+        /// Scales the visible columns so that together they fill the printable width.
+        /// </summary>
+        private bool porportionalColumns;
+        public bool PorportionalColumns
+        {
+            get { return porportionalColumns; }
+            set { porportionalColumns = value; }
+        }
+
+        private float footerSpacing;
+        public float FooterSpacing
+        {
+            get { return footerSpacing; }
+            set { footerSpacing = value; }
+        }
+
+        public Margins PrintMargins
+        {
+            get { return document.DefaultPageSettings.Margins; }
+            set { document.DefaultPageSettings.Margins = value; }
+        }
+
+        /// <summary>
+        /// The window that owns the preview dialog.
+        /// </summary>
+        private Form owner;
+        public Form Owner
+        {
+            get { return owner; }
+            set { owner = value; }
+        }
+
+        /// <summary>
+        /// The row that the next page starts with, the page being printed and the page count of
+        /// the current print job.
+        /// </summary>
+        private int currentRow;
+        private int pageNumber;
+        private int totalPages;
+
+        /// <summary>
+        /// The document prints with PrinterSett and its default page settings, so that paper,
+        /// orientation and margins set on either reach the page.
+        /// </summary>
         public GridPrinter()
         {
             gridList = new List<DataGridView>();
@@ -71,6 +233,10 @@ namespace PrntLib
             pageSett = new PageSettings();
             printerSett = new PrinterSettings();
             dgvPrintSettings = new GridPrintSettings();
+            document.PrinterSettings = printerSett;
+            document.DefaultPageSettings = printerSett.DefaultPageSettings;
+            document.BeginPrint += new PrintEventHandler(Document_BeginPrint);
+            document.PrintPage += new PrintPageEventHandler(Document_PrintPage);
         }
 
         private void AddDataGridViewToPrint(DataGridView grid, GridPrintSettings settings)
@@ -83,7 +249,45 @@ namespace PrntLib
         {
             // Text is drawn one unit right and down from the given point so it does not touch the
             // cell border drawn at the same origin.
-            gr.DrawString(str, settings.TextFont, new SolidBrush(settings.TextColor), new PointF(pos.X + 1, pos.Y + 1));
+            gr.DrawString(str, settings.TextFont, new SolidBrush(settings.TextColor), new PointF(pos.X + 1, pos.Y + 1), new StringFormat(settings.FormatFlags));
+        }
+
+        /// <summary>
+        /// Draws text inside a rectangle with the given alignment, centred vertically.
+        /// </summary>
+        private void PrintStringData(Graphics gr, string str, RectangleF rect, StringAlignment alignment, TextSettings settings)
+        {
+            StringFormat format = new StringFormat(settings.FormatFlags);
+            format.Alignment = alignment;
+            format.LineAlignment = StringAlignment.Center;
+            gr.DrawString(str, settings.TextFont, new SolidBrush(settings.TextColor), rect, format);
+        }
+
+        private void printPageNumber(Graphics gr, RectangleF line)
+        {
+            string str = pageText + pageNumber + (showTotalPageNumber ? " / " + totalPages : "");
+            PrintStringData(gr, str, line, pageNumberAlignment, dgvPrintSettings.PageNumberSettings);
+        }
+
+        private float subTitleHeight(Graphics gr, float width)
+        {
+            if (string.IsNullOrEmpty(subTitle))
+                return 0;
+            return gr.MeasureString(subTitle, subTitleSettings.TextFont, (int)width, new StringFormat(subTitleSettings.FormatFlags)).Height;
+        }
+
+        /// <summary>
+        /// How many 20-high rows fit on the given page below the title, subtitle, page number and
+        /// column headers and above the footer; at least one, so every page moves the print on.
+        /// </summary>
+        private int rowsOnPage(Graphics gr, Rectangle bounds, int page)
+        {
+            float height = bounds.Height - 20 - (dgvPrintSettings.PrintHeaders ? 50 : 0);
+            if (page == 1)
+                height -= subTitleHeight(gr, bounds.Width);
+            if (dgvPrintSettings.PrintPageNumbers && (!pageNumberInHeader || pageNumberOnSeparateLine || !dgvPrintSettings.PrintHeaders))
+                height -= dgvPrintSettings.PageNumberSettings.TextFont.GetHeight(gr) + (pageNumberInHeader ? 0 : footerSpacing);
+            return Math.Max(1, (int)(height / 20));
         }
 
         private void PrintCell(Graphics gr, string str, PointF pos, CellSettings settings)
@@ -115,16 +319,18 @@ namespace PrntLib
             return new PointF(0, ((float)sett.Height - strSize.Height) / 2);
         }
 
-        private void printDataGridView(Graphics gr, DataGridView grid, GridPrintSettings settings)
+        private void printDataGridView(Graphics gr, DataGridView grid, GridPrintSettings settings, Rectangle bounds)
         {
-            // Every call starts at the top margin, so each page redraws the grid from its first
-            // row; nothing carries rows over to a later page and HasMorePages is never set.
-            float topPos = pageSett.Margins.Top;
-            float leftPos = pageSett.Margins.Left;
+            // Each page starts at the top margin and goes on from the first row that no earlier
+            // page printed.
+            float topPos = bounds.Top;
+            float leftPos = bounds.Left;
             float totalWidth = 0;
             foreach (DataGridViewColumn col in grid.Columns)
                 if (col.Visible)
                     totalWidth += col.Width;
+            float scale = porportionalColumns ? bounds.Width / totalWidth : 1;
+            int lastRow = Math.Min(grid.Rows.Count, currentRow + rowsOnPage(gr, bounds, pageNumber));
             // The banner spans the full printable width (page width minus both side margins), not
             // the summed column width.
             if (settings.PrintHeaders)
@@ -134,25 +340,56 @@ namespace PrntLib
                 headerSett.Alignment = StringAlignment.Center;
                 headerSett.BackGroundColor = Color.Gainsboro;
                 headerSett.Height = 50;
-                headerSett.Width = pageSett.Bounds.Width - (pageSett.Margins.Right + pageSett.Margins.Left);
+                headerSett.Width = bounds.Width;
                 headerSett.TextSettings = new TextSettings();
-                headerSett.TextSettings.TextFont = new Font("Arial", 16);
+                headerSett.TextSettings.TextFont = settings.HeaderSettings.TextFont;
                 headerSett.TextSettings.TextColor = Color.Black;
                 PrintCell(gr, settings.HeaderText, new PointF(leftPos, topPos), headerSett);
+                if (settings.PrintPageNumbers && pageNumberInHeader && !pageNumberOnSeparateLine)
+                    printPageNumber(gr, new RectangleF(leftPos, topPos, bounds.Width, (float)headerSett.Height));
                 topPos += (float)headerSett.Height;
-                leftPos = pageSett.Margins.Left;
+                leftPos = bounds.Left;
             }
-            // Each row is 20 high and each cell takes its column's on-screen width, so wide grids
-            // can run past the right margin.
-            foreach (DataGridViewRow r in grid.Rows)
+            float lineHeight = settings.PageNumberSettings.TextFont.GetHeight(gr);
+            if (settings.PrintPageNumbers && pageNumberInHeader && (pageNumberOnSeparateLine || !settings.PrintHeaders))
             {
+                printPageNumber(gr, new RectangleF(leftPos, topPos, bounds.Width, lineHeight));
+                topPos += lineHeight;
+            }
+            float subHeight = pageNumber == 1 ? subTitleHeight(gr, bounds.Width) : 0;
+            if (subHeight > 0)
+            {
+                PrintStringData(gr, subTitle, new RectangleF(leftPos, topPos, bounds.Width, subHeight), StringAlignment.Center, subTitleSettings);
+                topPos += subHeight;
+            }
+            foreach (DataGridViewColumn c in grid.Columns)
+            {
+                if (c.Visible)
+                {
+                    CellSettings headerCell = new CellSettings();
+                    headerCell.Alignment = headerCellAlignment;
+                    headerCell.Width = c.Width * scale;
+                    headerCell.Height = 20;
+                    PrintCell(gr, c.HeaderText, new PointF(leftPos, topPos), headerCell);
+                    leftPos += headerCell.Width;
+                }
+            }
+            topPos += 20;
+            leftPos = bounds.Left;
+            // Each row is 20 high and each cell takes its column's on-screen width, or its share of
+            // the printable width with PorportionalColumns; without it wide grids can run past the
+            // right margin.
+            for (; currentRow < lastRow; currentRow++)
+            {
+                DataGridViewRow r = grid.Rows[currentRow];
                 foreach (DataGridViewColumn c in grid.Columns)
                 {
                     if (c.Visible)
                     {
                         CellSettings cellSett = new CellSettings();
-                        cellSett.TextSettings.TextFont = new Font("Arial", 10);
-                        cellSett.Width = c.Width;
+                        cellSett.TextSettings = settings.DataSettings;
+                        cellSett.Alignment = settings.CellProperties.Alignment;
+                        cellSett.Width = c.Width * scale;
                         cellSett.Height = 20;
                         // Cells are looked up by column name, so two columns with the same name
                         // would print the same value.
@@ -160,31 +397,48 @@ namespace PrntLib
                         // A null value prints as an empty cell, so the border is still drawn.
                         string str = obj == null ? "" : obj.ToString();
                         PrintCell(gr, str, new PointF(leftPos, topPos), cellSett);
-                        leftPos += (float)c.Width;
+                        leftPos += cellSett.Width;
                     }
                 }
                 topPos += 20;
-                leftPos = pageSett.Margins.Left;
+                leftPos = bounds.Left;
             }
+            if (settings.PrintPageNumbers && !pageNumberInHeader)
+                printPageNumber(gr, new RectangleF(leftPos, bounds.Bottom - lineHeight, bounds.Width, lineHeight));
         }
 
         /// <summary>
-        /// Each call adds the PrintPage handler again, so after n calls a single page is drawn n
-        /// times over.
+        /// Shows the grid in a print preview owned by Owner, from which it can be printed.
         /// </summary>
         public void PrintDataGridView(DataGridView grid)
         {
-            document.PrintPage += new PrintPageEventHandler(Document_PrintPage);
             currentGrid = grid;
             PrintPreviewDialog d = new PrintPreviewDialog();
             d.Document = document;
-            d.ShowDialog();
+            d.ShowDialog(owner);
         }
 
+        public void PrintPreviewDataGridView(DataGridView grid)
+        {
+            PrintDataGridView(grid);
+        }
+
+        private void Document_BeginPrint(object sender, PrintEventArgs e)
+        {
+            currentRow = 0;
+            pageNumber = 0;
+        }
+
+        /// <summary>
+        /// Lays the page out in its margin bounds; the first page counts the pages of the job.
+        /// </summary>
         private void Document_PrintPage(object sender, PrintPageEventArgs e)
         {
             // This uses the shared dgvPrintSettings, not the per-grid entries in GridSettingsList.
-            printDataGridView(e.Graphics, currentGrid, dgvPrintSettings);
+            if (++pageNumber == 1)
+                totalPages = 1 + (int)Math.Ceiling(Math.Max(0, currentGrid.Rows.Count - rowsOnPage(e.Graphics, e.MarginBounds, 1)) / (double)rowsOnPage(e.Graphics, e.MarginBounds, 2));
+            printDataGridView(e.Graphics, currentGrid, dgvPrintSettings, e.MarginBounds);
+            e.HasMorePages = currentRow < currentGrid.Rows.Count;
         }
 
        

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace PrntLib
 {
     /// <summary>
-    /// Font and colour for one piece of printed text.
+    /// Font, colour and format flags for one piece of printed text.
     /// </summary>
     public class TextSettings
     {
@@ -19,6 +19,13 @@ namespace PrntLib
         {
             get { return textColor; }
             set { textColor = value; }
+        }
+
+        private StringFormatFlags formatFlags;
+        public StringFormatFlags FormatFlags
+        {
+            get { return formatFlags; }
+            set { formatFlags = value; }
         }
 
         /// <summary>
