@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevLib;
-using Jalnetia.DeviceInterface.Properties;
+using Jalnetia.Properties;
 using Jalnetia.DeviceInterface.RegisterControls;
 using Jalnetia.DeviceInterface.UserFiles;
 namespace Jalnetia.DeviceInterface
