@@ -213,8 +213,8 @@ namespace Jalnetia.DeviceInterface
                 if (device.ChannelList[i].UseAlarmValues)
                 {
                     int decimalPoint = device.ChannelList[i].DecimalPoint;
-                    short upperAlarmValue = (short)(device.ChannelList[i].UpperAlarmValue * Math.Pow(10,decimalPoint));
-                    short lowerAlarmValue = (short)(device.ChannelList[i].LowerAlarmValue * Math.Pow(10, decimalPoint));
+                    short upperAlarmValue = (short)(device.ChannelList[i].UpperAlarmValue * (decimal)Math.Pow(10,decimalPoint));
+                    short lowerAlarmValue = (short)(device.ChannelList[i].LowerAlarmValue * (decimal)Math.Pow(10, decimalPoint));
                     // When alarm values are in use this assignment replaces any -2 set above, so
                     // the limit result takes its place.
                     sonuc[i] = (this[i] > upperAlarmValue) ? (1) : (0);
@@ -610,8 +610,8 @@ namespace Jalnetia.DeviceInterface
                int decimalPoint = activeLoggerDevice.ChannelList[i].DecimalPoint;
                // Limits are scaled into raw units before comparing. With an upper limit of 12.5
                // and two decimals the raw limit is 1250, and the cast to short drops any fraction.
-               short upperAlarmValue = (short)(activeLoggerDevice.ChannelList[i].UpperAlarmValue * Math.Pow(10, decimalPoint));
-               short lowerAlarmValue = (short)(activeLoggerDevice.ChannelList[i].LowerAlarmValue * Math.Pow(10, decimalPoint));
+               short upperAlarmValue = (short)(activeLoggerDevice.ChannelList[i].UpperAlarmValue * (decimal)Math.Pow(10, decimalPoint));
+               short lowerAlarmValue = (short)(activeLoggerDevice.ChannelList[i].LowerAlarmValue * (decimal)Math.Pow(10, decimalPoint));
                // The limit bits are set whether or not UseAlarmValues is on, so the file holds the
                // comparison for every channel. Only the alarm display below depends on the channel
                // settings.

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive LogManager's internal loading and stopping.
+[assembly: InternalsVisibleTo("Jalnetia.Tests")]
