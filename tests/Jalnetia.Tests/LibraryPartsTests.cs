@@ -1,6 +1,9 @@
 using DevLib;
 using Xunit;
 
+// Forms and drawing share libgdiplus, which does not take two threads at once under Mono.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Jalnetia.Tests
 {
     public class LibraryPartsTests

@@ -118,10 +118,11 @@ namespace Jalnetia.DeviceInterface
             SingleDeviceForm form = new SingleDeviceForm(this, device);
             form.LogManager = new LogManager(device, form);
             load(form);
-            // Joined once built: under Mono a child joined while it is being built gets no caption.
-            form.MdiParent = this;
-            form.FormClosed += delegate { deviceForms.Remove(form); };
+            // Listed before it joins, so that MdiChildActivate activates its logging; joined once
+            // built: under Mono a child joined while it is being built gets no caption.
             deviceForms.Add(form);
+            form.FormClosed += delegate { deviceForms.Remove(form); };
+            form.MdiParent = this;
             form.Show();
             return form.LogManager;
         }

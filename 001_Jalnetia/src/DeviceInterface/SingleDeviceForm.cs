@@ -23,7 +23,7 @@ namespace Jalnetia.DeviceInterface
         private readonly JalnetiaInterface ownerFormForDevice;
         private readonly LoggerDevice loggerDevice;
         private LogManager logManager;
-        private readonly DataGridView grid;
+        private readonly ListView records;
         private readonly GraphicsPanel barPanel;
         private readonly GraphicsPanel graphPanel;
 
@@ -54,26 +54,23 @@ namespace Jalnetia.DeviceInterface
             Text = loggerDevice.DefinitionNumber + " - " + loggerDevice.DeviceName;
             Size = new Size(960, 600);
 
-            grid = new DataGridView { Dock = DockStyle.Fill, VirtualMode = true, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-            // Column names are LoggingData's properties, which give the cell values.
-            grid.Columns.Add("Date", SLocale.GetString("Date"));
-            grid.Columns.Add("Time", SLocale.GetString("Time"));
-            grid.Columns[0].FillWeight = 140;
+            // A virtual list, one item per second of the day as the LogManager's list holds them:
+            // Mono's DataGridView takes time in proportion to its rows on every repaint.
+            records = new ListView { Dock = DockStyle.Fill, View = View.Details, VirtualMode = true, FullRowSelect = true, GridLines = true, MultiSelect = false,
+                VirtualListSize = ConstantValues.RSecondsInDay };
+            records.Columns.Add(SLocale.GetString("Date"), 80);
+            records.Columns.Add(SLocale.GetString("Time"), 60);
             for (int i = 0; i < ConstantValues.ChannelCountPerDevice; i++)
             {
-                grid.Columns.Add("Kanal_" + (i + 1), (loggerDevice.ChannelList[i].Definition + " " + loggerDevice.ChannelList[i].Unit).Trim());
+                records.Columns.Add((loggerDevice.ChannelList[i].Definition + " " + loggerDevice.ChannelList[i].Unit).Trim(), 64);
             }
-            // One row per second of the day, as the LogManager's list holds them: rows are never
-            // removed, which Mono does one by one.
-            grid.RowCount = ConstantValues.RSecondsInDay;
-            grid.CellValueNeeded += grid_CellValueNeeded;
-            grid.CurrentCellChanged += delegate { graphPanel.Invalidate(); };
+            records.RetrieveVirtualItem += records_RetrieveVirtualItem;
+            records.SelectedIndexChanged += delegate { graphPanel.Invalidate(); };
             CheckBox checkBoxScrolling = new CheckBox { Dock = DockStyle.Bottom, Text = SLocale.GetString("FollowNewestRecord"), Checked = true };
             checkBoxScrolling.CheckedChanged += delegate { scrolling = checkBoxScrolling.Checked; };
-            Panel gridPanel = new Panel { Dock = DockStyle.Left, Width = 460 };
-            gridPanel.Controls.Add(grid);
-            gridPanel.Controls.Add(checkBoxScrolling);
+            Panel recordsPanel = new Panel { Dock = DockStyle.Left, Width = 490 };
+            recordsPanel.Controls.Add(records);
+            recordsPanel.Controls.Add(checkBoxScrolling);
 
             barPanel = new GraphicsPanel { Dock = DockStyle.Top, Height = 170 };
             barPanel.Paint += barPanel_Paint;
@@ -83,7 +80,7 @@ namespace Jalnetia.DeviceInterface
             graphPanel.Paint += graphPanel_Paint;
             Controls.Add(graphPanel);
             Controls.Add(barPanel);
-            Controls.Add(gridPanel);
+            Controls.Add(recordsPanel);
         }
 
         public JalnetiaInterface OwnerFormForDevice
@@ -103,25 +100,21 @@ namespace Jalnetia.DeviceInterface
             set
             {
                 counter = value;
-                RunOnUiThread(grid.Invalidate);
+                RunOnUiThread(records.Invalidate);
             }
         }
 
         /// <summary>
-        /// Whether the grid follows the newest record; the user turns it off to look back.
+        /// Whether the list follows the newest record; the user turns it off to look back.
         /// </summary>
         public bool Scrolling
         {
             get { return scrolling; }
         }
 
-        /// <summary>
-        /// Selects the newest row, which scrolls it into view; Mono's grid does not scroll to a
-        /// FirstDisplayedScrollingRowIndex.
-        /// </summary>
         public void UpdateScroll(int counter)
         {
-            RunOnUiThread(delegate { grid.CurrentCell = grid[0, counter]; });
+            RunOnUiThread(delegate { records.EnsureVisible(counter); });
         }
 
         /// <summary>
@@ -190,11 +183,15 @@ namespace Jalnetia.DeviceInterface
             graphUpdateActive = WindowState != FormWindowState.Minimized;
         }
 
-        private void grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        private void records_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
-            if (logManager == null || e.RowIndex > counter) return;
-            object record = logManager.GetLoggingGridArrayList()[e.RowIndex];
-            e.Value = typeof(LoggingData).GetProperty(grid.Columns[e.ColumnIndex].Name).GetValue(record, null);
+            if (logManager == null || e.ItemIndex > counter)
+            {
+                e.Item = new ListViewItem();
+                return;
+            }
+            LoggingData record = (LoggingData)logManager.GetLoggingGridArrayList()[e.ItemIndex];
+            e.Item = new ListViewItem(new[] { record.Date, record.Time, record.Kanal_1, record.Kanal_2, record.Kanal_3, record.Kanal_4, record.Kanal_5 });
         }
 
         private void barPanel_Paint(object sender, PaintEventArgs e)
@@ -235,8 +232,8 @@ namespace Jalnetia.DeviceInterface
         {
             if (!graphAlreadyLoaded && logManager != null)
             {
-                ArrayList records = logManager.GetLoggingGridArrayList();
-                for (int i = 0; i <= counter; i++) graphData[i] = (LoggingData)records[i];
+                ArrayList dayRecords = logManager.GetLoggingGridArrayList();
+                for (int i = 0; i <= counter; i++) graphData[i] = (LoggingData)dayRecords[i];
                 graphCounter = counter;
                 graphAlreadyLoaded = true;
             }
@@ -248,8 +245,8 @@ namespace Jalnetia.DeviceInterface
             if (r.Width <= 0 || r.Height <= 0) return;
             bool vertical = settings.IsMovementVertical;
             int visible = settings.GraphVisibleAreaSize;
-            // A stored day, which no logging moves on, is drawn up to the grid's current row.
-            int newest = logManager != null && logManager.FirstRead && grid.CurrentCellAddress.Y >= 0 ? grid.CurrentCellAddress.Y : graphCounter;
+            // A stored day, which no logging moves on, is drawn up to the selected record.
+            int newest = logManager != null && logManager.FirstRead && records.SelectedIndices.Count > 0 ? records.SelectedIndices[0] : graphCounter;
             Channel scaleChannel = loggerDevice.ChannelList[activeChannel];
 
             using (Pen gridPen = new Pen(settings.GridColor), axisPen = new Pen(settings.AxisColor))

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Jalnetia.Tests
 {
+    [Collection("Program windows")]
     public class DeviceDefinitionTests
     {
         [Fact]
