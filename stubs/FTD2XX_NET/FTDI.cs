@@ -1,3 +1,4 @@
+// Stand-in for FTDI's driver wrapper (no served package): see the summary of FTDI below.
 using System;
 using System.Collections.Generic;
 using System.IO;
