@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using CommLib;
 using CommLib.Errors;
 using CommLib.Settings;
@@ -10,36 +8,21 @@ using Xunit;
 namespace Jalnetia.Tests
 {
     /// <summary>
-    /// CommLib against a logger stand-in (stubs/start-logger, device code 25, chip CHIPA) on a pty. The test
-    /// process needs the pty shim: source stubs/serial-env.sh before dotnet test.
+    /// CommLib against a logger stand-in (LoggerStandIn: device code 25, chip CHIPA) on a pty.
     /// </summary>
     public class CommLibTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "jalnetia-loggers-" + Guid.NewGuid().ToString("N"));
+        private readonly LoggerStandIn standIn = new LoggerStandIn("CHIPA", "1001", "");
         private readonly SerialConnectionSettings settings;
 
         public CommLibTests()
         {
-            Assert.Equal(0, StartLogger("25 1001 CHIPA"));
-            settings = new SerialConnectionSettings(Path.Combine(folder, "CHIPA.B"), 38400, SerialCommunicationBase.Parity.none);
-        }
-
-        private int StartLogger(string arguments, [CallerFilePath] string source = "")
-        {
-            string script = Path.Combine(Path.GetDirectoryName(source), "..", "..", "stubs", "start-logger");
-            var start = new ProcessStartInfo("bash", "\"" + script + "\" " + arguments) { UseShellExecute = false };
-            start.EnvironmentVariables["JALNETIA_LOGGERS"] = folder;
-            using (Process process = Process.Start(start))
-            {
-                process.WaitForExit();
-                return process.ExitCode;
-            }
+            settings = new SerialConnectionSettings(standIn.Port, 38400, SerialCommunicationBase.Parity.none);
         }
 
         public void Dispose()
         {
-            StartLogger("stop CHIPA");
-            Directory.Delete(folder, true);
+            standIn.Dispose();
         }
 
         [Fact]
@@ -53,7 +36,7 @@ namespace Jalnetia.Tests
         [Fact]
         public void ModbusRTUReadsAndWritesTheLogger()
         {
-            File.WriteAllText(Path.Combine(folder, "CHIPA.broken"), "2 5");
+            File.WriteAllText(Path.Combine(standIn.Folder, "CHIPA.broken"), "2 5");
             using (ModbusRTU rtu = new ModbusRTU())
             {
                 rtu.OpenProtocol(settings);
@@ -78,12 +61,12 @@ namespace Jalnetia.Tests
                 Assert.Throws<ModbusException>(() => rtu.WriteSingleRegister(1, 97, 1));           // wrong CRC (stand-in's hook)
                 Assert.Equal(5, rtu.ReadCoils(1, 0, 5).Length);
 
-                StartLogger("stop CHIPA");
+                standIn.Run("stop CHIPA");
                 Exception fatal = Record.Exception(() => rtu.ReadCoils(1, 0, 5));
                 Assert.True(fatal != null && !(fatal is ModbusException));
                 Assert.False(rtu.PortAvailable());
 
-                Assert.Equal(0, StartLogger("25 1001 CHIPA"));
+                Assert.Equal(0, standIn.Run("25 1001 CHIPA"));
                 Assert.True(rtu.PortAvailable());
                 rtu.OpenProtocol(settings);
                 Assert.Equal(5, rtu.ReadCoils(1, 0, 5).Length);

@@ -141,16 +141,24 @@ namespace Jalnetia.Tests
             get { return Path.Combine(Folder, chip + ".B"); }
         }
 
-        private int Run(string arguments, [CallerFilePath] string source = "")
+        /// <summary>
+        /// Runs stubs/start-logger with the given arguments in this stand-in's folder: "stop CHIP"
+        /// unplugs, "CODE SERIAL CHIP" plugs in again.
+        /// </summary>
+        public int Run(string arguments)
         {
-            string script = Path.Combine(Path.GetDirectoryName(source), "..", "..", "..", "stubs", "start-logger");
-            var start = new ProcessStartInfo("bash", "\"" + script + "\" " + arguments) { UseShellExecute = false };
+            var start = new ProcessStartInfo("bash", "\"" + Script() + "\" " + arguments) { UseShellExecute = false };
             start.EnvironmentVariables["JALNETIA_LOGGERS"] = Folder;
             using (Process process = Process.Start(start))
             {
                 process.WaitForExit();
                 return process.ExitCode;
             }
+        }
+
+        private static string Script([CallerFilePath] string source = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(source), "..", "..", "..", "stubs", "start-logger");
         }
 
         public void Dispose()
