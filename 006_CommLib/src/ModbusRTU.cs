@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Ports;
 using CommLib.Errors;
 using CommLib.Settings;
@@ -151,6 +152,11 @@ namespace CommLib
                 while (count > 0)
                 {
                     int read = port.Read(buffer, offset, count);
+                    // A line that has hung up (the adapter unplugged) ends each read at once with nothing.
+                    if (read == 0)
+                    {
+                        throw new IOException("The port " + portName + " is gone");
+                    }
                     offset += read;
                     count -= read;
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using CommLib;
 using CommLib.Errors;
 using CommLib.Settings;
@@ -70,6 +71,16 @@ namespace Jalnetia.Tests
                 Assert.True(rtu.PortAvailable());
                 rtu.OpenProtocol(settings);
                 Assert.Equal(5, rtu.ReadCoils(1, 0, 5).Length);
+
+                // Unplugged while a request waits for its answer (slave 2 never answers).
+                Exception pending = null;
+                Thread reading = new Thread(() => pending = Record.Exception(() => rtu.ReadCoils(2, 0, 5))) { IsBackground = true };
+                reading.Start();
+                Thread.Sleep(100);
+                standIn.Run("stop CHIPA");
+                Assert.True(reading.Join(5000));
+                Assert.True(pending != null && !(pending is ModbusException));
+                Assert.False(rtu.PortAvailable());
             }
         }
     }
