@@ -718,6 +718,11 @@ namespace Jalnetia.DeviceInterface
             // Stops the periodic writes when the form closes, so no packets are queued for a form
             // that is gone.
             clbTimer.Dispose();
+            // Lets go of the registers hooked in the constructor, which outlive the form.
+            foreach (Register reg in loggerDevice.Device.RegisterAddressTable.Values)
+            {
+                reg.ValueChanged -= new Register.RegisterHandler(register_ValueChanged);
+            }
         }
 
         /// <summary>

@@ -67,6 +67,9 @@ namespace Jalnetia.Tests
                     Find<Button>(form, "button9").PerformClick();
                     Assert.True(WaitFor(() => point1.Text == saved && device.GetRegisterByAddress(80).Value == short.Parse(saved)));
                     form.Close();
+                    // Once closed, the form no longer hears the registers.
+                    device.GetRegisterByAddress(80).Value = 4321;
+                    Assert.Equal(saved, point1.Text);
                 }
                 deviceForm.LogManager.terminateAllOperations();
                 deviceForm.Close();
