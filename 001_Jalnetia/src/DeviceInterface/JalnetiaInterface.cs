@@ -121,7 +121,8 @@ namespace Jalnetia.DeviceInterface
             // Listed before it joins, so that MdiChildActivate activates its logging; joined once
             // built: under Mono a child joined while it is being built gets no caption.
             deviceForms.Add(form);
-            form.FormClosed += delegate { deviceForms.Remove(form); };
+            // Mono raises no MdiChildActivate for the child left in front when another one closes.
+            form.FormClosed += delegate { deviceForms.Remove(form); JalnetiaInterface_MdiChildActivate(this, EventArgs.Empty); };
             form.MdiParent = this;
             form.Show();
             return form.LogManager;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using DevLib;
 using Jalnetia.DeviceInterface;
@@ -44,6 +45,16 @@ namespace Jalnetia.Tests
                         writer.Flush();
                         reply = new BinaryReader(client.GetStream()).ReadString();
                     }
+                    // A second window of the logger (as a stored day opens) closed again: the live
+                    // window left in front is the one that shows the records.
+                    SingleDeviceForm live = (SingleDeviceForm)main.ActiveMdiChild;
+                    typeof(JalnetiaInterface).GetMethod("OpenDeviceWindow", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(main, new object[] { live.LogManager.ActiveLoggerDevice, new Action<SingleDeviceForm>(form => { }) });
+                    LoggerStandIn.Pump(0.5);
+                    Assert.False(live.LogManager.Activated);
+                    main.ActiveMdiChild.Close();
+                    LoggerStandIn.Pump(0.5);
+                    Assert.True(live.LogManager.Activated);
                     DGlobal.Settings.UseCloseButtonForTray = false;
                     main.Close();
 
