@@ -137,7 +137,8 @@ namespace Jalnetia.DeviceInterface
             string fileName = Path.GetFileName(dialog.FileName);
             LoggerDevice device = registeredDevices.GetLoggerDeviceWithDefinitionNumber(fileName.Split('_')[0]);
             if (device == null) return;
-            // LoadLogFileContents takes the day of its records from ActiveLogFileName.
+            // The window's LogManager keeps the name of the day it shows; LoadLogFileContents dates
+            // the records from the file's own name.
             OpenDeviceWindow(device, form =>
             {
                 form.LogManager.ActiveLogFileName = fileName;

@@ -210,13 +210,13 @@ namespace Jalnetia.DeviceInterface
                         sonuc[i] = -2; // sensör bozulma alarmı vardır
                 }
 
-                if (device.ChannelList[i].UseAlarmValues)
+                // A broken sensor's value means nothing, so its -2 is not replaced by a limit
+                // result.
+                if (device.ChannelList[i].UseAlarmValues && sonuc[i] != -2)
                 {
                     int decimalPoint = device.ChannelList[i].DecimalPoint;
                     short upperAlarmValue = (short)(device.ChannelList[i].UpperAlarmValue * (decimal)Math.Pow(10,decimalPoint));
                     short lowerAlarmValue = (short)(device.ChannelList[i].LowerAlarmValue * (decimal)Math.Pow(10, decimalPoint));
-                    // When alarm values are in use this assignment replaces any -2 set above, so
-                    // the limit result takes its place.
                     sonuc[i] = (this[i] > upperAlarmValue) ? (1) : (0);
 
                     if (this[i] > upperAlarmValue) { sonuc[i] = 1;}
@@ -312,7 +312,7 @@ namespace Jalnetia.DeviceInterface
         // Açık logu ilk açmak için ve sonradan eski logları açmak için kullanılır.
         internal void LoadLogFileContents(string activeLoggingFile)
         {
-            string currentDate = GeneralNameManager.DateFromFileName(activeLogFileName);
+            string currentDate = GeneralNameManager.DateFromFileName(activeLoggingFile);
             BinaryReader br = new BinaryReader(File.Open(activeLoggingFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
             // A day file holds RSecondsInDay records of 12 bytes each. The whole file is read at
@@ -363,8 +363,8 @@ namespace Jalnetia.DeviceInterface
 
             // dünkü dosyanın kaç saniyeden geriye kalmış olmasını istediğimizi buluyoruz
             secondsOfTodayForYesterdaysFile = GeneralNameManager.DailyCounterFromTime(now.AddDays(-1)); // secondsOfToday
-            // bu indeksteki log değeri de eski değerlerle birlikte okunacak
-            // bugün okunmayacak
+            // Today's records are read up to this index, the second before now; yesterday's file
+            // gives the rest of the last 24 hours.
             secondsOfYesterdaysLastDataRecordRead = secondsOfTodayForYesterdaysFile - 1; // index tutuyor
             j = 0;
             if (brMemYesterday != null)
@@ -389,7 +389,7 @@ namespace Jalnetia.DeviceInterface
 
             // Today's records are appended after yesterday's tail, and j keeps running across both
             // loops.
-            for (int i = 0; i < secondsOfYesterdaysLastDataRecordRead - 1; i++)
+            for (int i = 0; i <= secondsOfYesterdaysLastDataRecordRead; i++)
             {
                 short channel1 = brMem.ReadInt16();
                 short channel2 = brMem.ReadInt16();
@@ -429,6 +429,9 @@ namespace Jalnetia.DeviceInterface
         // Bunun bitmesi 0 - 1 sn arasında sürmeli, kullanıcı fark etmemeli anlamalı bunu.
         private void MakeLogAndUpdateInterface(object state)
         {
+            // A tick that comes while the one before still runs (reloading the day file, say) is
+            // skipped, so that two ticks never share the counter, the writer and the list.
+            if (!Monitor.TryEnter(arrayList)) return;
             try
             {
                 if (firstRead)
@@ -457,7 +460,9 @@ namespace Jalnetia.DeviceInterface
 
                 // A record is written only after more than one second has passed since the time of
                 // the current counter. Earlier ticks return here.
-                if (ts.TotalSeconds <= 1 && counter != 86399) // henüz saniyesi dolmadı.
+                // A negative span means the day changed while the counter still held a late
+                // second of the day before, so the record is due.
+                if (ts.TotalSeconds >= 0 && ts.TotalSeconds <= 1 && counter != 86399) // henüz saniyesi dolmadı.
                 {
                     return;
                 }
@@ -523,6 +528,7 @@ namespace Jalnetia.DeviceInterface
                     parentForm.Counter = 0;
                     activeLogWriter.Close();
                     OpenDailyLoggingFile(activeLoggerDevice.DefinitionNumber);
+                    activeLogWriter = new BinaryWriter(File.Open(PathInformation.LoggingPath + activeLogFileName, FileMode.Open, FileAccess.Write, FileShare.Read));
                     LoadLogFileContents(PathInformation.LoggingPath + activeLogFileName);
                     if (counter >= 15)
                         if (parentForm.Scrolling)
@@ -530,9 +536,9 @@ namespace Jalnetia.DeviceInterface
                 }
 
 
-                // counter burada n. kaydın başlayacağı byte'ı veriyor
-                // mesela 10. kayıt için 120 diyor. (kayıt>=0)
-                activeLogWriter.Seek(counter * 12, SeekOrigin.Begin);
+                // The record goes to the second it was read in, the same slot the grid list uses
+                // below; record n starts at byte n * 12, so second 10 at byte 120.
+                activeLogWriter.Seek(GeneralNameManager.DailyCounterFromTime(now) * 12, SeekOrigin.Begin);
                 // Record layout: five channel shorts followed by the status short, 12 bytes in
                 // all. The reader methods read back the same order with ReadInt16.
                 byte[] buffer = new byte[12];
@@ -585,6 +591,10 @@ namespace Jalnetia.DeviceInterface
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.ToString());
+            }
+            finally
+            {
+                Monitor.Exit(arrayList);
             }
 
         }
@@ -723,7 +733,8 @@ namespace Jalnetia.DeviceInterface
                     #region Kritik Komutlar
                     while (oncelikliYazmaPaketKuyrugu.Count > 0)
                     {
-                        WritePacket wPacket = oncelikliYazmaPaketKuyrugu.Dequeue();
+                        WritePacket wPacket;
+                        lock (oncelikliYazmaPaketKuyrugu) wPacket = oncelikliYazmaPaketKuyrugu.Dequeue();
                         try
                         {
                             rtu.WriteSingleRegister(wPacket.deviceAddress, wPacket.regAddress, wPacket.regValue);
@@ -733,14 +744,14 @@ namespace Jalnetia.DeviceInterface
                         catch (ModbusException mex)
                         {
                             Console.WriteLine("----> ERROR WHILE WRITING REGISTERS");
-                            oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
+                            lock (oncelikliYazmaPaketKuyrugu) oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
                             parentForm.OwnerFormForDevice.ChangeCommunicationStatus(false, mex.Message, activeLoggerDevice);
                             communicationIsAlive = false;
                         }
                         catch (Exception ex)
                         {
                             Console.WriteLine("----> FATAL COMM ERROR");
-                            oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
+                            lock (oncelikliYazmaPaketKuyrugu) oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
                             parentForm.OwnerFormForDevice.ChangeCommunicationStatus(false, ex.Message, activeLoggerDevice);
                             communicationIsAlive = false;
                             // A non-Modbus error ends this thread. The recovery timer starts a new
@@ -813,7 +824,7 @@ namespace Jalnetia.DeviceInterface
                     Console.WriteLine(ex.ToString());
                     parentForm.OwnerFormForDevice.ChangeCommunicationStatus(false, ex.Message, activeLoggerDevice);
                     communicationIsAlive = false;
-                    oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
+                    lock (oncelikliYazmaPaketKuyrugu) oncelikliYazmaPaketKuyrugu.Clear(); // write işlemini tekrar denemiyoruz
                     StartDeviceRecoveryTimer();
                     return;
                 }
@@ -852,7 +863,18 @@ namespace Jalnetia.DeviceInterface
                     // start happen once per recovery.
                     portRestartTimer.Dispose();
                     portRestartTimer = null;
-                    rtu.OpenProtocol(activeLoggerDevice.Device.SerialCommunicationSettings);
+                    try
+                    {
+                        rtu.OpenProtocol(activeLoggerDevice.Device.SerialCommunicationSettings);
+                    }
+                    catch (Exception ex)
+                    {
+                        // The port went again between the check and the open: the check goes on, from
+                        // the next second.
+                        Console.WriteLine(ex.Message);
+                        portRestartTimer = new Timer(portControl, null, 1000, 1000);
+                        return;
+                    }
                     commThread = new Thread(surekliOku);
                     commThread.Name = "ComThread_" + activeLoggerDevice.Device.SerialCommunicationSettings.PortName;
                     commThread.Start();
@@ -867,10 +889,10 @@ namespace Jalnetia.DeviceInterface
                 // The read loop checks this flag each cycle. The wait below lets the current cycle
                 // finish before the timers and the port are closed.
                 communicationTerminated = true;
-                while (commThread.IsAlive) Thread.Sleep(1);
+                while (commThread != null && commThread.IsAlive) Thread.Sleep(1);
                 if (portRestartTimer != null) portRestartTimer.Dispose();
                 if (logTimer != null) logTimer.Dispose();
-                if (commThread.IsAlive) commThread.Abort();
+                if (commThread != null && commThread.IsAlive) commThread.Abort();
                 if (rtu != null)
                 {
 

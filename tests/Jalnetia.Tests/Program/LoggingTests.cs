@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,27 +41,34 @@ namespace Jalnetia.Tests
                 form.LogManager.StartLoggingOperation();
                 form.Show();
                 LoggerStandIn.Pump(4);
-                // As at midnight: a name that no longer matches the date makes the next record
-                // open today's file and land on its second 0.
-                form.LogManager.ActiveLogFileName = GeneralNameManager.GetFileNameFromDate(DateTime.Now.AddDays(-1), "901");
+                // As at a midnight whose last ticks were missed: the counter still holds a late
+                // second of the day before, and a name that no longer matches the date makes the
+                // next record open today's file.
+                string yesterday = GeneralNameManager.GetFileNameFromDate(DateTime.Now.AddDays(-1), "901");
+                typeof(LogManager).GetField("counter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form.LogManager, 86398);
+                form.LogManager.ActiveLogFileName = yesterday;
                 LoggerStandIn.Pump(1.5);
                 form.LogManager.terminateAllOperations();
                 int last = GeneralNameManager.DailyCounterFromTime(DateTime.Now);
+                LoggerStandIn.Pump(0.3);
                 form.Close();
                 Assert.Equal(fileName, form.LogManager.ActiveLogFileName);
 
+                // The records are dated by the file's name, whatever day the reader had open.
                 LogManager reader = new LogManager(device, form);
-                reader.ActiveLogFileName = fileName;
+                reader.ActiveLogFileName = yesterday;
                 reader.LoadLogFileContents(PathInformation.LoggingPath + fileName);
                 ArrayList records = reader.GetLoggingGridArrayList();
+                ArrayList live = form.LogManager.GetLoggingGridArrayList();
                 // Connected, channel 2's sensor broken, all five above the upper limit, channel 5
                 // below the lower one.
                 short status = unchecked((short)0x87FB);
-                Assert.Equal(status, ((LoggingData)records[0])[5]);
                 int written = 0;
                 for (int i = first; i <= last; i++)
                 {
                     LoggingData record = (LoggingData)records[i];
+                    // The device window shows each second's record where the day file keeps it.
+                    for (int c = 0; c < 6; c++) Assert.Equal(((LoggingData)live[i])[c], record[c]);
                     if (record[5] == 0) continue;
                     written++;
                     Assert.Equal(status, record[5]);
@@ -70,6 +78,34 @@ namespace Jalnetia.Tests
                     Assert.InRange(record.GetPercentageValue(0), 19.9, 80.1);
                 }
                 Assert.InRange(written, 3, 7);
+            }
+        }
+
+        [Fact]
+        public void LoggingWithAPortThatWillNotOpenKeepsCheckingAndEndsWhenTerminated()
+        {
+            using (LoggerStandIn standIn = new LoggerStandIn("CHIPM", "1005", ""))
+            using (JalnetiaInterface main = new JalnetiaInterface())
+            {
+                LoggerDevice device = LoggerStandIn.NewLoggerDevice("905");
+                device.Device = new DeviceFactory().GetCreatedDevice(25);
+                // The port opens for the check (at 9600 baud), but not at 250000, which the
+                // stand-in's line cannot take: no communication thread is ever started.
+                device.Device.SerialCommunicationSettings = new SerialConnectionSettings(standIn.Port, 250000, SerialCommunicationBase.Parity.none);
+                string path = PathInformation.LoggingPath + GeneralNameManager.GetFileNameFromDate(DateTime.Now, "905");
+                File.Delete(path);
+
+                SingleDeviceForm form = new SingleDeviceForm(main, device);
+                form.LogManager = new LogManager(device, form);
+                form.LogManager.StartLoggingOperation();
+                LoggerStandIn.Pump(2.5);
+                form.LogManager.terminateAllOperations();
+                LoggerStandIn.Pump(0.3);
+                byte[] stopped = File.ReadAllBytes(path);
+                Assert.Contains(stopped, b => b != 0);
+                LoggerStandIn.Pump(1.5);
+                Assert.Equal(stopped, File.ReadAllBytes(path));
+                form.Close();
             }
         }
 
@@ -108,11 +144,11 @@ namespace Jalnetia.Tests
             Assert.Equal(DGlobal.Settings.SensorErrorMessage, broken.Kanal_2);
             Assert.True(double.IsNaN(broken.GetRealChannelValue(1)));
             Assert.True(double.IsNaN(broken.GetPercentageValue(1)));
-            // Above the upper limit; a sensor break alarm; on channel 3 the limit result replaces it.
-            Assert.Equal(new[] { 1, -2, 0, 0, 0 }, broken.GetAlarmStatus());
+            // Above the upper limit; a sensor break alarm, on channel 3 too, whatever its limits say.
+            Assert.Equal(new[] { 1, -2, -2, 0, 0 }, broken.GetAlarmStatus());
             // The lower limit 0.29 scales exactly to 29.
-            Assert.Equal(new[] { -1, -2, 0, 0, 0 }, new LoggingData("", 0, 28, 0, 0, 0, 0, 0x33, device).GetAlarmStatus());
-            Assert.Equal(new[] { 0, -2, 0, 0, 0 }, new LoggingData("", 0, 29, 0, 0, 0, 0, 0x33, device).GetAlarmStatus());
+            Assert.Equal(new[] { -1, -2, -2, 0, 0 }, new LoggingData("", 0, 28, 0, 0, 0, 0, 0x33, device).GetAlarmStatus());
+            Assert.Equal(new[] { 0, -2, -2, 0, 0 }, new LoggingData("", 0, 29, 0, 0, 0, 0, 0x33, device).GetAlarmStatus());
 
             device.UseChannelErrors = false;
             Assert.Equal(25.0.ToString("0.0"), broken.Kanal_2);
