@@ -57,9 +57,9 @@ namespace DevLib
         }
 
         /// <summary>
-        /// Copies identity, the register and coil tables, the max address and the picture. The
-        /// "all" tables and the device structure are not copied, so the clone keeps the empty ones
-        /// its constructor made.
+        /// Copies identity, the register and coil tables, the constant parameters, the max address
+        /// and the picture. The "all" tables and the device structure are not copied, so the clone
+        /// keeps the empty ones its constructor made.
         /// </summary>
         public Device Clone()
         {
@@ -97,9 +97,8 @@ namespace DevLib
             newDevice.deviceInformation = newInfo;
             newDevice.registerAddressTable = newRegTable;
             newDevice.coilAddressTable = newCoilTable;
-            // The clone has no constant parameter table, so AddConstParameter or GetConstParameter
-            // on it throws NullReferenceException.
-            newDevice.constParameterList = null;
+            // The constant parameters are shared; a parameter added to the clone stays its own.
+            newDevice.constParameterList = (Hashtable)this.constParameterList.Clone();
             newDevice.maxRegisterAddress = this.maxRegisterAddress;
             // The Image is shared by reference; disposing it through either device affects both.
             newDevice.Picture = this.picture;

@@ -14,15 +14,19 @@ namespace Jalnetia.Tests
             Device original = new Device(25, "UDL", "Logger");
             original.AddRegister(new Register { Address = 10, Value = 7 });
             original.AddCoil(new Coil { Address = 0, Value = true });
+            original.AddConstParameter(new ConstParameter { Name = "K" });
 
             Device clone = original.Clone();
             clone.SetRegisterValue(10, 99);
             clone.SetCoilValue(0, false);
+            clone.AddConstParameter(new ConstParameter { Name = "L" });
 
             Assert.Equal(25, clone.Code);
             Assert.Equal(7, original.GetRegisterByAddress(10).Value);
             Assert.True(original.GetCoilByAddress(0).Value);
             Assert.Equal(99, clone.GetRegisterByAddress(10).Value);
+            Assert.Same(original.GetConstParameter("K"), clone.GetConstParameter("K"));
+            Assert.Null(original.GetConstParameter("L"));
         }
 
         [Fact]
