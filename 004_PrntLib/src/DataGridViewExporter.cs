@@ -37,6 +37,8 @@ namespace PrntLib
                     if (kaynak.Columns[a].Visible)
                         if (satirVeri.Cells[a].Value!=null)
                             OutputFile.Write(satirVeri.Cells[a].Value.ToString().PadRight(kaynak.Columns[a].Width / 4));
+                        else
+                            OutputFile.Write("".PadRight(kaynak.Columns[a].Width / 4));
                 }
                 OutputFile.WriteLine();            
             }
@@ -105,9 +107,9 @@ namespace PrntLib
                 if (a % 50 == 0)
                 {
                     pdfSayfa = pdfBelge.AddPage();
-                    // The page is widened only when the visible columns do not fit its default
-                    // width. The extra 50 points leave room for the 20-point left margin.
-                    if (genislik > pdfSayfa.Width)
+                    // The page is widened only when the visible columns and 50 points of margin do
+                    // not fit its default width. The 50 leave room for the 20-point left margin.
+                    if (genislik + 50 > pdfSayfa.Width)
                         pdfSayfa.Width = genislik + 50;
                     xgfxSayfa = XGraphics.FromPdfPage(pdfSayfa);
                     int x = 20;
@@ -138,6 +140,9 @@ namespace PrntLib
                 }
                 xgfxSayfa.DrawLine(pdfDortgenRengi, 20, 50 + (a % 50 * 15) + 12, pdfSayfa.Width - 40, 50 + (a % 50 * 15) + 12); 
             }
+            // A grid without rows gets one empty page, as a document without pages cannot be saved.
+            if (pdfBelge.PageCount == 0)
+                pdfBelge.AddPage();
             // An empty file name falls back to a fixed default name.
             if (dosyaAdi.Length == 0)
                 dosyaAdi = "Pdf Rapor";
@@ -268,12 +273,12 @@ namespace PrntLib
                         // A cell holding the custom error text is written as a String. Written as
                         // a Number, that text would not be a valid numeric value.
                         if (useErrorMessage && aktifDeger.ToString() == customErrorText)
-                            rowData += "<Cell index=\"" + b + "\"><Data ss:Type=\"String\">" + kacisliDeger + "</Data></Cell>\r\n";
+                            rowData += "<Cell index=\"" + (b + 1) + "\"><Data ss:Type=\"String\">" + kacisliDeger + "</Data></Cell>\r\n";
                         else
-                            rowData += "<Cell index=\"" + b + "\"><Data ss:Type=\"Number\">" + SecurityElement.Escape(aktifDeger.ToString().Replace(',','.')) + "</Data></Cell>\r\n";
+                            rowData += "<Cell index=\"" + (b + 1) + "\"><Data ss:Type=\"Number\">" + SecurityElement.Escape(aktifDeger.ToString().Replace(',','.')) + "</Data></Cell>\r\n";
                     }
                     else
-                        rowData += "<Cell index=\"" + b + "\"><Data ss:Type=\"String\"></Data></Cell>\r\n";
+                        rowData += "<Cell index=\"" + (b + 1) + "\"><Data ss:Type=\"String\"></Data></Cell>\r\n";
                 }
                 rowData += "</Row>";
                 outputFile.WriteLine(rowData);

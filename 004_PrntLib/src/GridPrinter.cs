@@ -249,7 +249,8 @@ namespace PrntLib
         {
             // Text is drawn one unit right and down from the given point so it does not touch the
             // cell border drawn at the same origin.
-            gr.DrawString(str, settings.TextFont, new SolidBrush(settings.TextColor), new PointF(pos.X + 1, pos.Y + 1), new StringFormat(settings.FormatFlags));
+            using (SolidBrush brush = new SolidBrush(settings.TextColor))
+                gr.DrawString(str, settings.TextFont, brush, new PointF(pos.X + 1, pos.Y + 1), new StringFormat(settings.FormatFlags));
         }
 
         /// <summary>
@@ -293,7 +294,7 @@ namespace PrntLib
         private void PrintCell(Graphics gr, string str, PointF pos, CellSettings settings)
         {
             // The border is always black; BackGroundColor is not used to fill the cell here.
-            gr.DrawRectangle(new Pen(Color.Black), pos.X, pos.Y, (float)settings.Width, (float)settings.Height);
+            gr.DrawRectangle(Pens.Black, pos.X, pos.Y, (float)settings.Width, (float)settings.Height);
             RectangleF rect = new RectangleF(pos.X, pos.Y, (float)settings.Width, (float)settings.Height);
             // The aligned offset is relative to the cell, so it is shifted by the cell origin
             // next.
@@ -413,9 +414,11 @@ namespace PrntLib
         public void PrintDataGridView(DataGridView grid)
         {
             currentGrid = grid;
-            PrintPreviewDialog d = new PrintPreviewDialog();
-            d.Document = document;
-            d.ShowDialog(owner);
+            using (PrintPreviewDialog d = new PrintPreviewDialog())
+            {
+                d.Document = document;
+                d.ShowDialog(owner);
+            }
         }
 
         public void PrintPreviewDataGridView(DataGridView grid)

@@ -133,6 +133,7 @@ namespace Jalnetia.Tests
         public void ExportsWriteVisibleColumnsEscaped()
         {
             DataGridView grid = Grid(2);
+            grid.Rows[1].Cells[0].Value = null;
             string dir = Path.Combine(Path.GetTempPath(), "prntlib-" + Guid.NewGuid());
             Directory.CreateDirectory(dir);
             try
@@ -143,6 +144,10 @@ namespace Jalnetia.Tests
                 Assert.Contains("ERR", text);
                 Assert.DoesNotContain("Saat", text);
                 Assert.DoesNotContain("00:00:01", text);
+                // An empty cell keeps its column's width, so the next value stays under its header.
+                string[] lines = text.Split('\n');
+                Assert.Equal(lines[0].IndexOf("Tarih"), lines[2].IndexOf("13.12.2026"));
+                Assert.Equal(lines[0].IndexOf("Tarih"), lines[3].IndexOf("13.12.2026"));
 
                 DataGridViewExporter.ExportToHtml(grid, Path.Combine(dir, "r.html"));
                 string html = File.ReadAllText(Path.Combine(dir, "r.html"));
@@ -155,7 +160,8 @@ namespace Jalnetia.Tests
                 string xml = File.ReadAllText(Path.Combine(dir, "r.xls"));
                 Assert.Contains("<Data ss:Type=\"String\">K1 &lt;°C&gt;</Data>", xml);
                 Assert.Contains("<Data ss:Type=\"String\">00:00:01</Data>", xml);
-                Assert.Contains("<Data ss:Type=\"Number\">1.5</Data>", xml);
+                // Cells are numbered from 1, the fourth column as 4.
+                Assert.Contains("<Cell index=\"4\"><Data ss:Type=\"Number\">1.5</Data>", xml);
                 Assert.Contains("<Data ss:Type=\"String\">ERR</Data>", xml);
                 System.Xml.Linq.XDocument.Parse(xml);
 
@@ -163,6 +169,9 @@ namespace Jalnetia.Tests
                 byte[] pdf = File.ReadAllBytes(Path.Combine(dir, "r.pdf"));
                 Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
                 Assert.True(pdf.Length > 1000);
+                // A grid without rows still makes a document.
+                DataGridViewExporter.ExportToPdf(Grid(0), Path.Combine(dir, "empty.pdf"));
+                Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(dir, "empty.pdf")), 0, 4));
             }
             finally
             {
