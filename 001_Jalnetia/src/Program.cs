@@ -27,9 +27,11 @@ namespace Jalnetia
                 return;
             }
 
-            if(System.Environment.TickCount < 10000)
+            // The tick count wraps to negative after about 25 days up, and is read once.
+            int tickCount = System.Environment.TickCount;
+            if(tickCount >= 0 && tickCount < 10000)
             {
-                System.Threading.Thread.Sleep(10000 - System.Environment.TickCount);
+                System.Threading.Thread.Sleep(10000 - tickCount);
             }
 
             string languageString = GetLanguageString();

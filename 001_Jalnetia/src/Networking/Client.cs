@@ -35,15 +35,16 @@ namespace Jalnetia.Networking
             try
             {
                 Istemci = new TcpClient();
-                // A 10 ms receive timeout makes ReadString in timer1_Tick throw when the server is
-                // slow. The tick catches that and tries again on the next tick.
-                Istemci.ReceiveTimeout = 10;   //10ms
+                // timer1_Tick reads only once a reply has begun to come; the timeout bounds the
+                // wait for the rest of it, which may come in pieces.
+                Istemci.ReceiveTimeout = 1000;
                 Istemci.SendTimeout = 10;
                 Istemci.Connect("logger-host.example", 1234);
             }
             catch (Exception err)
             {
                 Console.WriteLine("Baglanamadi:" + err);
+                MessageBox.Show("Baglanamadi: " + err.Message);
                 // When the connection fails, the streams stay null. Later ticks and the close
                 // button then fail inside their own try blocks.
                 return;
@@ -85,8 +86,9 @@ namespace Jalnetia.Networking
                 // ReadString, so both sides must keep this framing.
                 AkimYazici.Write("Action");
                 AkimYazici.Flush();
-                // Blocks until a full length-prefixed reply arrives, or until the 10 ms timeout
-                // throws.
+                // A reply that has not come yet is read on a later tick, so the stream is never
+                // left in the middle of one.
+                if (!AgAkimi.DataAvailable) return;
                 string kelime = AkimOkuyucu.ReadString();
                 richTextBox1.Text = kelime;
             }
@@ -107,6 +109,8 @@ namespace Jalnetia.Networking
 				{
 					components.Dispose();
 				}
+				if(Istemci != null)
+					Istemci.Close();
 			}
 			base.Dispose( disposing );
 		}

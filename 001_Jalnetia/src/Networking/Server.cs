@@ -97,7 +97,8 @@ namespace Jalnetia.Networking
                 catch
                 {
                     Console.WriteLine("Sunucu hatası!");
-                    // Any failure ends this client's thread. The socket is not closed here.
+                    // Any failure ends this client's thread and closes its socket.
+                    soket1.Close();
                     return;
                 }
             }

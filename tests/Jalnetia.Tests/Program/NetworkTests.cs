@@ -3,7 +3,10 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using DevLib;
 using Jalnetia.DeviceInterface;
 using Jalnetia.Networking;
@@ -22,6 +25,41 @@ namespace Jalnetia.Tests
         [Fact]
         public void MainWindowLogsTheAttachedLoggerAndServesItsLineToAClient()
         {
+            // The Client window (before the main window's server takes port 1234) shows whole
+            // replies, also when each comes in two pieces, the second after its next poll.
+            TcpListener peer = new TcpListener(IPAddress.Loopback, 1234);
+            peer.Start();
+            byte[] line = Encoding.UTF8.GetBytes("903 Test903 13.12.2026 10:00:00 1.0 2.0 3.0 4.0 5.0");
+            Thread serving = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient accepted = peer.AcceptTcpClient())
+                    {
+                        NetworkStream stream = accepted.GetStream();
+                        while (true)
+                        {
+                            new BinaryReader(stream).ReadString();
+                            stream.WriteByte((byte)line.Length);
+                            Thread.Sleep(600);
+                            stream.Write(line, 0, line.Length);
+                        }
+                    }
+                }
+                catch (Exception) { }
+            });
+            serving.IsBackground = true;
+            serving.Start();
+            using (Client client = new Client())
+            {
+                client.Show();
+                typeof(Client).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, new object[] { null, EventArgs.Empty });
+                LoggerStandIn.Pump(3);
+                RichTextBox shown = (RichTextBox)typeof(Client).GetField("richTextBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+                Assert.Equal(Encoding.UTF8.GetString(line), shown.Text);
+            }
+            peer.Stop();
+
             using (LoggerStandIn standIn = new LoggerStandIn("CHIPN", "4711", ""))
             {
                 LoggerDevice registered = LoggerStandIn.NewLoggerDevice("903");
