@@ -53,12 +53,13 @@ namespace Jalnetia.DataBase
 				cmd.Connection = connection;
 				da.SelectCommand = cmd;
 				// Fill opens the closed connection and closes it again, so no explicit Open is
-				// needed. On any failure the empty table is returned.
+				// needed. A failure reaches the caller, as an empty table would read as no rows.
 				da.Fill(dt);
 			}
 			catch(Exception e)
 			{
 				Console.WriteLine(e);
+				throw;
 			}
 			return dt;
 		}

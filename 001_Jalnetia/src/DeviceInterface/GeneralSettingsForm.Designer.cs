@@ -159,7 +159,8 @@ namespace Jalnetia.DeviceInterface
             resources.GetString("comboBoxAutoStatusChangeTime.Items5"),
             resources.GetString("comboBoxAutoStatusChangeTime.Items6"),
             resources.GetString("comboBoxAutoStatusChangeTime.Items7"),
-            resources.GetString("comboBoxAutoStatusChangeTime.Items8")});
+            resources.GetString("comboBoxAutoStatusChangeTime.Items8"),
+            resources.GetString("comboBoxAutoStatusChangeTime.Items9")});
             resources.ApplyResources(this.comboBoxAutoStatusChangeTime, "comboBoxAutoStatusChangeTime");
             this.comboBoxAutoStatusChangeTime.Name = "comboBoxAutoStatusChangeTime";
             // 

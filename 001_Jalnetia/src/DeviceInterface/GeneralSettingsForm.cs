@@ -33,7 +33,7 @@ namespace Jalnetia.DeviceInterface
             {
                 if (autoStatusChangeTime[i] == value) return i;
             }
-            return -2;
+            return -1;
         }
 
         private void LoadCurrentSettings()
@@ -98,6 +98,7 @@ namespace Jalnetia.DeviceInterface
         {
             if (checkBoxRunOnStartUp.Checked)
             {
+                if (rkApp != null) rkApp.Close();
                 rkApp = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 // Storing the executable's path under the per-user Run key makes Windows start the
                 // program when this user logs on.
@@ -109,6 +110,7 @@ namespace Jalnetia.DeviceInterface
                 // absent.
                 rkApp.DeleteValue("Fenvitec", false);
             }
+            if (rkApp != null) rkApp.Close();
             DGlobal.Settings.GraphBackgroundColor = colorComboBoxDynamicGraph.SelectedColor;
             DGlobal.Settings.ChartBackgroundColor = colorComboBoxChart.SelectedColor;
             DGlobal.Settings.AxisColor = colorComboBoxAxis.SelectedColor;
@@ -124,8 +126,8 @@ namespace Jalnetia.DeviceInterface
             DGlobal.Settings.IsMovementClockwise = (comboBoxMovementDirection.SelectedIndex == 1 || comboBoxMovementDirection.SelectedIndex == 2);
             DGlobal.Settings.IsMovementVertical = (comboBoxMovementDirection.SelectedIndex == 0 || comboBoxMovementDirection.SelectedIndex == 1);
             // The list position indexes autoStatusChangeTime, so the two must stay in the same
-            // order.
-            DGlobal.Settings.AutoStatusChangeTime = autoStatusChangeTime[comboBoxAutoStatusChangeTime.SelectedIndex];
+            // order. With nothing selected the stored time stays.
+            if (comboBoxAutoStatusChangeTime.SelectedIndex != -1) { DGlobal.Settings.AutoStatusChangeTime = autoStatusChangeTime[comboBoxAutoStatusChangeTime.SelectedIndex]; }
             DGlobal.Settings.UseAlarmSound = checkBoxUseAlarmSound.Checked;
             DGlobal.Settings.LowerAlarmColor = colorComboBoxLowerAlarmColor.SelectedColor;
             DGlobal.Settings.UpperAlarmColor = colorComboBoxUpperAlarmColor.SelectedColor;

@@ -392,10 +392,14 @@ namespace Jalnetia.DeviceInterface {
 
                 }
             else {
+                // The grid is rebuilt from a format of its own: the caller's format changes only
+                // when the dialog is closed with OK.
+                GraphicsFormat callersFormat = repFormat;
                 try {
                     int selIndex = selectedChannelsGrid.SelectedRows[0].Index;
                     // The format is saved before the edit dialog opens, so the current dialog
                     // settings are not lost when the grid is rebuilt from repFormat.
+                    repFormat = null;
                     this.SaveCurrentFormat();
                     // This relies on the grid row index being equal to PropertyIndex, which
                     // button2_Click keeps by renumbering.
@@ -432,6 +436,9 @@ namespace Jalnetia.DeviceInterface {
                     }
                 catch(Exception exp) {
                     Console.WriteLine("ERROR:" + exp);
+                    }
+                finally {
+                    repFormat = callersFormat;
                     }
                 }
             }

@@ -164,10 +164,11 @@ namespace Jalnetia.DeviceInterface
 
 		/// <summary>
 		/// Statistics entry i belongs to SelectedChannelsNumberList[i]. Column 0 holds the row
-		/// labels, so channel columns start at 1.
+		/// labels, so channel columns start at 1. A grid built before is cleared first.
 		/// </summary>
 		private void BuildStatisticsGrid()
 		{
+			statisticsGrid.Columns.Clear();
 			statisticsGrid.Columns.Add("SName", SLocale.GetString("Statistics"));
 
 			for(int i = 0; i < reportDataGenerator.GetStatistics().Length; i++)

@@ -41,15 +41,15 @@ namespace Jalnetia.DeviceManagement
                 {
                     try
                     {
-                        // Each file must deserialize to a Device. When one fails, the loop stops,
-                        // and later files are not loaded.
+                        // Each file must deserialize to a Device. When one fails, or repeats a code
+                        // already loaded, it is left out and the loop goes on with the next.
                         Device device = (Device)IOHelper.DeSerializeFromFile(deviceFileName);
                         AddSupportedDevice(deviceFileName, device);
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e.ToString());
-                        return;
+                        continue;
                     }
                 }
 
@@ -89,8 +89,8 @@ namespace Jalnetia.DeviceManagement
             var deviceDefinitiveDataBase = new DatabaseCommunicator((string)supportedDeviceFileNames[deviceCode]);
             DataTable registers = null;
             DataTable coils = null;
-            // If either query fails, that table stays null and its loop is skipped. The device is
-            // still returned.
+            // If either query fails, CreateDevice fails as a whole, as it does for a bad register
+            // row below.
             try
             {
                 registers = deviceDefinitiveDataBase.VeriTablosuGetir("SELECT * FROM [Regs$]");
@@ -99,6 +99,7 @@ namespace Jalnetia.DeviceManagement
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
 
             if(coils != null)
@@ -154,6 +155,9 @@ namespace Jalnetia.DeviceManagement
                             for (int j = 0; j < properties.Length; j++)
                             {
                                 string s = properties[j];
+                                // An empty part, as an empty cell gives, names no parameter.
+                                if (s.Length == 0)
+                                    continue;
                                 if (s.Contains(".."))
                                 {
                                     string[] bounds = s.Split(new string[] { ".." }, StringSplitOptions.None);

@@ -150,7 +150,7 @@ namespace Jalnetia.DeviceManagement
                     dStr.CihazIndex = devIndex;
 
                     // The FTDI handle has to be released before the identity check opens the same
-                    // COM port. If something throws before this line, the handle stays open.
+                    // COM port. If something throws before this line, the catch releases it.
                     ftdiAdapter.Close();
                     var tmpDevice = LoadAndCheckDeviceConnection(comPort, dStr.ChipSerialNumber);
                     if (tmpDevice == null)
@@ -197,6 +197,7 @@ namespace Jalnetia.DeviceManagement
                     // A failure on one device is logged and the loop moves on, so the other
                     // devices are still listed.
                     Console.WriteLine(e);
+                    ftdiAdapter.Close();
                 }
             }
             return devList;

@@ -10,10 +10,11 @@ namespace Jalnetia.Utilities
         {
             try
             {
-                Stream stream = File.Open(fileName, FileMode.Create);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
-                binaryFormatter.Serialize(stream, settings);
-                stream.Close();
+                using (Stream stream = File.Open(fileName, FileMode.Create))
+                {
+                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    binaryFormatter.Serialize(stream, settings);
+                }
             }
             catch (Exception ex)
             {
@@ -29,11 +30,11 @@ namespace Jalnetia.Utilities
             }
             try
             {
-                Stream stream = File.Open(fileName, FileMode.Open);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
-                Object obj = binaryFormatter.Deserialize(stream);
-                stream.Close();
-                return obj;
+                using (Stream stream = File.Open(fileName, FileMode.Open))
+                {
+                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    return binaryFormatter.Deserialize(stream);
+                }
             }
             catch (Exception ex)
             {

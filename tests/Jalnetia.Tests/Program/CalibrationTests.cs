@@ -1,11 +1,14 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using DevLib;
 using Jalnetia.DeviceInterface;
 using Jalnetia.DeviceInterface.RegisterControls;
+using Jalnetia.DeviceInterface.UserFiles;
 using Jalnetia.DeviceManagement;
+using Jalnetia.Utilities;
 using Xunit;
 
 namespace Jalnetia.Tests
@@ -79,7 +82,17 @@ namespace Jalnetia.Tests
         [Fact]
         public void OnlyTheThermocoupleModelKeepsTheGeneralGroup()
         {
-            DeviceFactory factory = new DeviceFactory();
+            // Definitions that cannot be read keep none of the others from loading.
+            for (int i = 0; i < 4; i++) File.WriteAllText(PathInformation.DeviceDataFilePath + "bad" + i + ".oddf", "bad");
+            DeviceFactory factory;
+            try
+            {
+                factory = new DeviceFactory();
+            }
+            finally
+            {
+                for (int i = 0; i < 4; i++) File.Delete(PathInformation.DeviceDataFilePath + "bad" + i + ".oddf");
+            }
             foreach (int code in new[] { 22, 23, 24, 25 })
             {
                 LoggerDevice logger = new LoggerDevice { Device = factory.GetCreatedDevice(code) };
@@ -101,6 +114,12 @@ namespace Jalnetia.Tests
                         Assert.Null(general);
                         Assert.Equal(new Point(180, 20), input);
                     }
+                    // The bordered panel passes its resizes on.
+                    ExtendedPanel panel = Find<ExtendedPanel>(form, "extendedPanel1");
+                    int resized = 0;
+                    panel.Resize += delegate { resized++; };
+                    panel.Width += 20;
+                    Assert.Equal(1, resized);
                     Assert.Equal(80, Find<RegisterTextBox>(form, "registerTextBox12").ConnectedRegister.Address);
                 }
             }

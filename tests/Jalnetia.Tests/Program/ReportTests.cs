@@ -143,6 +143,10 @@ namespace Jalnetia.Tests
                     Assert.Equal(3, statisticsGrid.Rows[0].Cells[1].Value);
                     Assert.Equal(N("12.34"), statisticsGrid.Rows[1].Cells[2].Value);
                     Assert.Equal(N("30.0"), statisticsGrid.Rows[3].Cells[1].Value);
+                    // Made again, the statistics grid is built anew.
+                    form.UpdateReportGrid();
+                    Assert.Equal(3, statisticsGrid.Columns.Count);
+                    Assert.Equal(7, statisticsGrid.Rows.Count);
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace Jalnetia.Tests
         public void GeneralSettingsComeBackAndStartUpEntryFollowsTheBox()
         {
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "settings"));
-            RegistryKey run = Registry.CurrentUser.CreateSubKey(RunKey);
+            Registry.CurrentUser.CreateSubKey(RunKey).Close();
             // 0 vertical counter-clockwise, 1 vertical clockwise, 2 horizontal clockwise, 3 horizontal counter-clockwise.
             bool[] vertical = { true, true, false, false };
             bool[] clockwise = { false, true, true, false };
@@ -70,7 +70,10 @@ namespace Jalnetia.Tests
                     Field<CheckBox>(form, "checkBoxRunOnStartUp").Checked = startUp;
                     Click(form, "button1_Click");
                 }
-                Assert.Equal(startUp ? Application.ExecutablePath : null, run.GetValue("Fenvitec"));
+                // Under Mono a key shows what another handle wrote once that handle is closed only
+                // when opened after it.
+                using (RegistryKey run = Registry.CurrentUser.OpenSubKey(RunKey))
+                    Assert.Equal(startUp ? Application.ExecutablePath : null, run.GetValue("Fenvitec"));
 
                 GenSetting loaded = new GenSetting();
                 loaded.Load();
@@ -86,6 +89,17 @@ namespace Jalnetia.Tests
                     Assert.Equal(startUp, Field<CheckBox>(form, "checkBoxRunOnStartUp").Checked);
                 }
             }
+
+            // A switch time that the list does not offer opens with nothing selected and is kept.
+            DGlobal.Settings.AutoStatusChangeTime = 15;
+            using (GeneralSettingsForm form = new GeneralSettingsForm())
+            {
+                Assert.Equal(-1, Field<ComboBox>(form, "comboBoxAutoStatusChangeTime").SelectedIndex);
+                Click(form, "button1_Click");
+            }
+            GenSetting kept = new GenSetting();
+            kept.Load();
+            Assert.Equal(15, kept.AutoStatusChangeTime);
         }
 
         [Fact]
@@ -136,6 +150,7 @@ namespace Jalnetia.Tests
             Assert.NotEqual(first, second);
 
             // Opened again, the format saves the same values back; the second channel's curve is edited on the way.
+            DashStyle chosen = DashStyle.Solid;
             using (NewGraphFormatForm form = new NewGraphFormatForm(devices, format))
             {
                 form.Show();
@@ -147,7 +162,11 @@ namespace Jalnetia.Tests
                     foreach (Control control in dialog.Controls)
                     {
                         if (control is ColorComboBox) ((ColorComboBox)control).SelectedColor = Color.Teal;
-                        if (control is LineStyleCombo) ((LineStyleCombo)control).SelectedDashStyle = DashStyle.Dot;
+                        if (control is LineStyleCombo)
+                        {
+                            ((LineStyleCombo)control).SelectedDashStyle = DashStyle.Dot;
+                            chosen = ((LineStyleCombo)control).SelectedDashStyle;
+                        }
                     }
                     ((Button)dialog.AcceptButton).PerformClick();
                 });
@@ -163,6 +182,7 @@ namespace Jalnetia.Tests
             Assert.Equal(first, format.ChannelPropertyList[0].CurveColor);
             Assert.Equal(Color.Teal.ToArgb(), format.ChannelPropertyList[1].CurveColor.ToArgb());
             Assert.Equal(DashStyle.Dot, format.ChannelPropertyList[1].CurveDashStyle);
+            Assert.Equal(DashStyle.Dot, chosen);
             Assert.Equal(1003m, format.ChannelPropertyList[1].UpperValue);
         }
     }

@@ -58,6 +58,7 @@ namespace Jalnetia.DeviceInterface.UserFiles
 			// The whole panel is repainted after a resize. Otherwise border pieces drawn at the
 			// old edges would stay on screen.
 			Invalidate();
+			base.OnResize(eventargs);
 		}
 
 		#region Custom Properties

@@ -26,7 +26,20 @@ namespace Jalnetia.DeviceInterface.UserFiles
 		{
 			get
 			{
-				return linePen.DashStyle;
+				// The selected item, in OnDrawItem's order; nothing selected reads as Solid.
+				switch (SelectedIndex)
+				{
+					case 1:
+						return DashStyle.Dash;
+					case 2:
+						return DashStyle.Dot;
+					case 3:
+						return DashStyle.DashDot;
+					case 4:
+						return DashStyle.DashDotDot;
+					default:
+						return DashStyle.Solid;
+				}
 			}
 			set
 			{
@@ -57,6 +70,12 @@ namespace Jalnetia.DeviceInterface.UserFiles
 			}
 		}
 		
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) linePen.Dispose();
+			base.Dispose(disposing);
+		}
+
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			switch (e.Index)
