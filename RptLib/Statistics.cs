@@ -11,7 +11,7 @@ namespace RptLib
     public class Statistics
     {
         /// <summary>
-        ///     El texto del header
+        /// The header text
         /// </summary>
         private string header;
         
