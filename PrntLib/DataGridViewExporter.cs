@@ -184,8 +184,8 @@ namespace PrntLib
                             "<NumberFormat/>\r\n" +
                             "<Protection/>\r\n" +
                             "</Style>\r\n";
-            // This writes one style per column, including hidden ones, as s0, s1 and so on. Line
-            // 199 links each column to its style by the same index.
+            // This writes one style per column, including hidden ones, as s0, s1 and so on. The
+            // Column list below links each column to its style by the same index.
             for (int a = 0; a < kaynak.Columns.Count; a++)
             {
                 if (a == 0)

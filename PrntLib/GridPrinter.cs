@@ -183,11 +183,11 @@ namespace PrntLib
         /// <summary>
         /// Scales the visible columns so that together they fill the printable width.
         /// </summary>
-        private bool porportionalColumns;
-        public bool PorportionalColumns
+        private bool proportionalColumns;
+        public bool ProportionalColumns
         {
-            get { return porportionalColumns; }
-            set { porportionalColumns = value; }
+            get { return proportionalColumns; }
+            set { proportionalColumns = value; }
         }
 
         private float footerSpacing;
@@ -294,8 +294,7 @@ namespace PrntLib
         private void PrintCell(Graphics gr, string str, PointF pos, CellSettings settings)
         {
             // The border is always black; BackGroundColor is not used to fill the cell here.
-            gr.DrawRectangle(Pens.Black, pos.X, pos.Y, (float)settings.Width, (float)settings.Height);
-            RectangleF rect = new RectangleF(pos.X, pos.Y, (float)settings.Width, (float)settings.Height);
+            gr.DrawRectangle(Pens.Black, pos.X, pos.Y, settings.Width, settings.Height);
             // The aligned offset is relative to the cell, so it is shifted by the cell origin
             // next.
             PointF tmpPos = getAlignedPosition(gr, str, settings);
@@ -311,13 +310,13 @@ namespace PrntLib
             // border.
             SizeF strSize = gr.MeasureString(str, sett.TextSettings.TextFont);
             if (sett.Alignment == StringAlignment.Center)
-                return new PointF(((float)sett.Width - strSize.Width) / 2,
-                                ((float)sett.Height - strSize.Height) / 2);
+                return new PointF((sett.Width - strSize.Width) / 2,
+                                (sett.Height - strSize.Height) / 2);
             else if (sett.Alignment == StringAlignment.Far)
-                return new PointF((float)sett.Width - strSize.Width,
-                                ((float)sett.Height - strSize.Height) / 2);
+                return new PointF(sett.Width - strSize.Width,
+                                (sett.Height - strSize.Height) / 2);
             // Near and any other alignment start at the left edge while still centring vertically.
-            return new PointF(0, ((float)sett.Height - strSize.Height) / 2);
+            return new PointF(0, (sett.Height - strSize.Height) / 2);
         }
 
         private void printDataGridView(Graphics gr, DataGridView grid, GridPrintSettings settings, Rectangle bounds)
@@ -330,7 +329,7 @@ namespace PrntLib
             foreach (DataGridViewColumn col in grid.Columns)
                 if (col.Visible)
                     totalWidth += col.Width;
-            float scale = porportionalColumns ? bounds.Width / totalWidth : 1;
+            float scale = proportionalColumns ? bounds.Width / totalWidth : 1;
             int lastRow = Math.Min(grid.Rows.Count, currentRow + rowsOnPage(gr, bounds, pageNumber));
             // The banner spans the full printable width (page width minus both side margins), not
             // the summed column width.
@@ -347,8 +346,8 @@ namespace PrntLib
                 headerSett.TextSettings.TextColor = Color.Black;
                 PrintCell(gr, settings.HeaderText, new PointF(leftPos, topPos), headerSett);
                 if (settings.PrintPageNumbers && pageNumberInHeader && !pageNumberOnSeparateLine)
-                    printPageNumber(gr, new RectangleF(leftPos, topPos, bounds.Width, (float)headerSett.Height));
-                topPos += (float)headerSett.Height;
+                    printPageNumber(gr, new RectangleF(leftPos, topPos, bounds.Width, headerSett.Height));
+                topPos += headerSett.Height;
                 leftPos = bounds.Left;
             }
             float lineHeight = settings.PageNumberSettings.TextFont.GetHeight(gr);
@@ -378,7 +377,7 @@ namespace PrntLib
             topPos += 20;
             leftPos = bounds.Left;
             // Each row is 20 high and each cell takes its column's on-screen width, or its share of
-            // the printable width with PorportionalColumns; without it wide grids can run past the
+            // the printable width with ProportionalColumns; without it wide grids can run past the
             // right margin.
             for (; currentRow < lastRow; currentRow++)
             {

@@ -85,7 +85,7 @@ namespace Jalnetia.Tests
             p.PageNumbers = true;
             p.PageNumberAlignment = StringAlignment.Center;
             p.ShowTotalPageNumber = true;
-            p.PorportionalColumns = true;
+            p.ProportionalColumns = true;
             p.CellAlignment = StringAlignment.Far;
             p.FooterSpacing = 15;
             return p;

@@ -394,7 +394,7 @@ namespace Jalnetia.DeviceInterface
 			printer.PageNumberAlignment = StringAlignment.Center;
 			
 			printer.CellAlignment = StringAlignment.Far;
-			printer.PorportionalColumns = true;
+			printer.ProportionalColumns = true;
 			printer.HeaderCellAlignment = StringAlignment.Center;
 
 			printer.FooterSpacing = 15;
@@ -702,7 +702,7 @@ namespace Jalnetia.DeviceInterface
 			printer.PageNumberAlignment = StringAlignment.Center;
 
 			printer.CellAlignment = StringAlignment.Far;
-			printer.PorportionalColumns = true;
+			printer.ProportionalColumns = true;
 			printer.HeaderCellAlignment = StringAlignment.Center;
 
 			printer.FooterSpacing =15;
