@@ -58,7 +58,7 @@ namespace DevLib
         string definition;
 
         /// <summary>
-        /// Returns characters 1 to 3 of the channel number, so "C0011" yields "001"; throws if
+        /// Returns characters 1 to 3 of the channel number, so "C001-1" yields "001"; throws if
         /// ChannelNumber is null or shorter than four characters.
         /// </summary>
         public string ChannelDefinitionNumber

@@ -176,7 +176,7 @@ namespace DevLib
         {
             get
             {
-                return deviceInformation.Description; ;
+                return deviceInformation.Description;
             }
             set
             {

@@ -21,7 +21,7 @@ namespace DevLib
         string lastComPortUsed;
 
         /// <summary>
-        /// The sixth character of the code is a one-based channel index, so "C0012" selects
+        /// The sixth character of the code is a one-based channel index, so "C001-2" selects
         /// channelList[1]. Throws when the code is shorter than six characters, that character is
         /// not a digit, or no such channel exists.
         /// </summary>
@@ -105,14 +105,10 @@ namespace DevLib
         Device device;
 
         /// <summary>
-        /// Always returns an empty string; the two locals it reads are never used.
+        /// Always returns an empty string.
         /// </summary>
         public override string ToString()
         {
-            string deviceNumber = this.device.DeviceStructure.CihazSeriNo.ToString();
-
-            string definitionNumber = this.definitionNumber;
-
             return "";
 
         }
