@@ -61,7 +61,7 @@ namespace Jalnetia
             mutex.ReleaseMutex();
         }
 
-        //Dil dosyasý yoksa yaratacak
+        //Dil dosyası yoksa yaratacak
         static string GetLanguageString()
         {
             if(File.Exists(Application.StartupPath + "\\inf.lng"))

@@ -40,7 +40,7 @@ namespace Jalnetia.DataBase
 		/// <returns>Returns database query as a datatable</returns>
 		public DataTable VeriTablosuGetir(string sorgu)
 		{
-			// SQL sorgusu çalýþtýrýlýyor
+			// SQL sorgusu çalıştırılıyor
 			OleDbDataAdapter da = new OleDbDataAdapter();
 			DataTable dt = new DataTable();
 			// The tr-TR locale governs string comparison in this table's sorting, filtering and
@@ -69,10 +69,10 @@ namespace Jalnetia.DataBase
 		/// </summary>
 		public void Dispose()
 		{
-			// Dispose() çaðýrýlýyor
+			// Dispose() çağırılıyor
 			this.Dispose(true);
 
-			// GC'ye bu nesneyi sonlandýrmasý gerekmediði bilgisi veriliyor
+			// GC'ye bu nesneyi sonlandırması gerekmediği bilgisi veriliyor
 			GC.SuppressFinalize(this);
 		}
 

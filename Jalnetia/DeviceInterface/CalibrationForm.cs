@@ -86,9 +86,9 @@ namespace Jalnetia.DeviceInterface
 
 
         /// <summary>
-        /// Register ValueChanged Eventine Register Göre Eþ Olan Registerlarýn
-        /// ValueChanged Eventi Atanýr
-        /// Böylece Control Güncellemeleri Otomatikleþmiþ Olur
+        /// Register ValueChanged Eventine Register Göre Eş Olan Registerların
+        /// ValueChanged Eventi Atanır
+        /// Böylece Control Güncellemeleri Otomatikleşmiş Olur
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -116,7 +116,7 @@ namespace Jalnetia.DeviceInterface
         /// </summary>
         public void GenerateControlTables(LoggerDevice actDevice)
         {
-            //Eðer baþka bir threaden geliyorsa Base Thread içinde  kendini Çaðýrýyor
+            //Eğer başka bir threaden geliyorsa Base Thread içinde  kendini Çağırıyor
             if (this.InvokeRequired)
             {
                 // BeginInvoke queues the call and returns. Work that follows on the caller's
@@ -138,7 +138,7 @@ namespace Jalnetia.DeviceInterface
         }
 
         /// <summary>
-        /// Kontrol Ýçerisindeki Registerý Olan Konrolleri aktarýr
+        /// Kontrol İçerisindeki Registerı Olan Konrolleri aktarır
         /// </summary>
         /// <param name="control"></param>
         private void findRegisterControlsInForm(Control control, LoggerDevice actDevice)
@@ -209,7 +209,7 @@ namespace Jalnetia.DeviceInterface
                 allControlsTable.Add(control, control.Parent); //Control ve parentlerini table a ekler
                 foreach (Control c in control.Controls)
                 {
-                    saveAllControlProperties(c); //control için bu fonc. tekrar çağýrýlýýr
+                    saveAllControlProperties(c); //control için bu fonc. tekrar çağırılıır
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace Jalnetia.DeviceInterface
         /// </summary>
         public void AdjustConfControlsConsideringDevice(LoggerDevice actDevice)
         {
-            //Eðer baþka bir threaden geliyorsa Base Thread içinde  kendini Çaðýrýyor
+            //Eğer başka bir threaden geliyorsa Base Thread içinde  kendini Çağırıyor
             if (this.InvokeRequired)
             {
                 // This call is queued like GenerateControlTables, so a call from a worker thread
@@ -259,7 +259,7 @@ namespace Jalnetia.DeviceInterface
 
         #region delegate lar
 
-        /// <param name="searchControl">Silinecek control un üstündeki control un designerdaki ismi yazýlmalýdýr</param>
+        /// <param name="searchControl">Silinecek control un üstündeki control un designerdaki ismi yazılmalıdır</param>
         /// <param name="controlToRemove">silinecek control</param>
         private static void removeControl(Control searchControl, Control controlToRemove)
         {
@@ -338,7 +338,7 @@ namespace Jalnetia.DeviceInterface
         }
 
         /// <summary>
-        /// Register in valueChanged eventi tarafından çagrýlýyor...
+        /// Register in valueChanged eventi tarafından çagrılıyor...
         /// </summary>
         /// <param name="control"></param>
         /// <param name="register"></param>
@@ -395,10 +395,10 @@ namespace Jalnetia.DeviceInterface
             }
         }
         /// <summary>
-        /// Controle Deðer Aktarýmý Yapar Ve Register ca Göre Parametre Formatýný Control tablodaki Decimal Point,Min,Max,
-        /// gibi deðerelere göre ayarlar...
-        /// Burada Yeni Bir Control Tipi Eklenmiþse Kontrol Edilmelidir
-        /// Yalnýzca Bilinen Kontroller Güncellenebilir
+        /// Controle Değer Aktarımı Yapar Ve Register ca Göre Parametre Formatını Control tablodaki Decimal Point,Min,Max,
+        /// gibi değerelere göre ayarlar...
+        /// Burada Yeni Bir Control Tipi Eklenmişse Kontrol Edilmelidir
+        /// Yalnızca Bilinen Kontroller Güncellenebilir
         /// </summary>
         public void updateRegisterControl(LoggerDevice actDevice)
         {
@@ -423,15 +423,15 @@ namespace Jalnetia.DeviceInterface
 
 
         /// <summary>
-        /// Kontrol ların güncelenmesi için bu metodu kullanýn 
-        /// kontrolü tipini getControlType functionu ile alýr
-        /// Control a göre registeri değerini uygun formatta aktarýr.
+        /// Kontrol ların güncelenmesi için bu metodu kullanın 
+        /// kontrolü tipini getControlType functionu ile alır
+        /// Control a göre registeri değerini uygun formatta aktarır.
         /// </summary>
         /// <param name="control"></param>
         /// <param name="register"></param>
         public void UpdateControl(Control control, Register register, LoggerDevice actDevice)
         {
-            //Eðer baþka bir threaden geliyorsa Base Thread içinde  kendini Çaðýrýyor
+            //Eğer başka bir threaden geliyorsa Base Thread içinde  kendini Çağırıyor
             if (control.InvokeRequired)
             {
                 UpdateRegisterControlCallback rcCallBack = new UpdateRegisterControlCallback(UpdateControl);
@@ -541,8 +541,8 @@ namespace Jalnetia.DeviceInterface
         #region Event Functions
 
         /// <summary>
-        /// Her Bir Kalibrasyon Butonu Yukarýdaki Click Eventine Baðlanmak Zorunda
-        /// Her Bir Control Ýçin Bu Eventi Control Sahibi Ayrý Ayrý Tanýtýr
+        /// Her Bir Kalibrasyon Butonu Yukarıdaki Click Eventine Bağlanmak Zorunda
+        /// Her Bir Control İçin Bu Eventi Control Sahibi Ayrı Ayrı Tanıtır
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -579,9 +579,9 @@ namespace Jalnetia.DeviceInterface
         #region Utility Functions for Form and Events
 
         /// <summary>
-        /// Functiona Parametre Olarak ConnectedButton Yollanmalýdýr
+        /// Functiona Parametre Olarak ConnectedButton Yollanmalıdır
         /// Butonun Connected Registeri Seçili Kalibrasyon Registeri Olur
-        /// Ve Seçili Kalibrasyon Tipi Deðiþir
+        /// Ve Seçili Kalibrasyon Tipi Değişir
         /// </summary>
         /// <param name="kalibrasyonButonu"></param>
         private void ChangeCalibrationType(ConnectedButton kalibrasyonButonu)
@@ -605,7 +605,7 @@ namespace Jalnetia.DeviceInterface
 
 
         /// <summary>
-        /// Hem Control Butonlarýnýn Hem De Normal Butonlarýn FlatStyle deðerlerini deðiþtirme basýldýðýnda renigi farklý görünüyor ve sanki basýlý tutluyormuþ gibi gözüküyor
+        /// Hem Control Butonlarının Hem De Normal Butonların FlatStyle değerlerini değiştirme basıldığında renigi farklı görünüyor ve sanki basılı tutluyormuş gibi gözüküyor
         /// </summary>
         /// <param name="button"></param>
         private static void changeCalibrationButtonFace(ButtonBase button)
@@ -629,7 +629,7 @@ namespace Jalnetia.DeviceInterface
         #endregion
 
         /// <summary>
-        /// Built-in olayý... Uygulmayý tasarýma göre baþlatýyor
+        /// Built-in olayı... Uygulmayı tasarıma göre başlatıyor
         /// </summary>
         public CalibrationForm()
         {
@@ -637,12 +637,12 @@ namespace Jalnetia.DeviceInterface
         }
 
         /// <summary>
-        /// CalibrationForm Yapýcýcý Metodu
+        /// CalibrationForm Yapıcıcı Metodu
         /// </summary>
         /// <param name="registeredDevices"></param>
         /// <param name="logManager"></param>
         public CalibrationForm(RegisteredDevices registeredDevices, LogManager logManager)
-            : this() // Built-in Yapýcý Metodu Çalýþtýrýr
+            : this() // Built-in Yapıcı Metodu Çalıştırır
         {
             timerCallBack = new System.Threading.TimerCallback(AddCalibrationPackets);
             // The timer is created with no period, so nothing is sent until a calibration button
@@ -661,7 +661,7 @@ namespace Jalnetia.DeviceInterface
             }
             registerControlsWithAddressKey.Clear();
             //
-            //Cihaza üzerindeki bazı ayarlrý designerda tasarladýðýmýz gibi bulamýyoruz bunu cihaza göre
+            //Cihaza üzerindeki bazı ayarlrı designerda tasarladığımız gibi bulamıyoruz bunu cihaza göre
             AdjustConfControlsConsideringDevice(loggerDevice);
             GenerateControlTables(loggerDevice);
             updateRegisterControl(loggerDevice);
@@ -692,7 +692,7 @@ namespace Jalnetia.DeviceInterface
                 set { controlType = value; }
             }
         }
-        //Bu tabloya yeni eleman eklenirse burasýda düzenlenmelidir. CalibrationFormda class altýnda
+        //Bu tabloya yeni eleman eklenirse burasıda düzenlenmelidir. CalibrationFormda class altında
 
         #region Delegates
 
@@ -726,9 +726,9 @@ namespace Jalnetia.DeviceInterface
         }
 
         /// <summary>
-        /// Kullanýlan tüm kaynaklarý temizleyin.
+        /// Kullanılan tüm kaynakları temizleyin.
         /// </summary>
-        /// <param name="disposing">yönetilen kaynaklar atýlmalýysa true; aksi takdirde yanlýþ.</param>
+        /// <param name="disposing">yönetilen kaynaklar atılmalıysa true; aksi takdirde yanlış.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -741,8 +741,8 @@ namespace Jalnetia.DeviceInterface
         #region Windows Form Designer generated code
 
         /// <summary>
-        /// Designer desteði için gerekli Metot.
-        /// bu metodun içeriðini kod düzenleyici ile deðiþtirmeyin.
+        /// Designer desteği için gerekli Metot.
+        /// bu metodun içeriğini kod düzenleyici ile değiştirmeyin.
         /// </summary>
         private void InitializeComponent()
         {

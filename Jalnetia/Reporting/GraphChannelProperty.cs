@@ -4,13 +4,13 @@ using System.Drawing.Drawing2D;
 
 namespace Jalnetia.Reporting
 {
-    //Grafikte bir kanala ait özellikleri barýndýrýr
+    //Grafikte bir kanala ait özellikleri barındırır
     [Serializable]
     public class GraphChannelProperty
     {
         private string propertyIndex;
         
-        //Bu property durduðu jalnetia cihazýnýn gerçek kanal numarasý 
+        //Bu property durduğu jalnetia cihazının gerçek kanal numarası 
         private DevLib.Channel linkedChannel;
 
         private decimal lowerValue = 0.0M;
