@@ -252,7 +252,7 @@ namespace Jalnetia.DeviceInterface
         private Thread commThread;
         private Timer portRestartTimer;
         private Timer logTimer;
-        private bool[] bitler = new bool[ConstantValues.ChannelCountPerDevice];
+        private bool[] sensorBreaks = new bool[ConstantValues.ChannelCountPerDevice];
 
         // Ana ekranda kullanılan indeks değeri
         private uint index = 0;
@@ -274,11 +274,11 @@ namespace Jalnetia.DeviceInterface
             public byte deviceAddress;
             public ushort regAddress;
             public short regValue;
-            public WritePacket(byte dA, ushort rA, short rV)
+            public WritePacket(byte deviceAddress, ushort regAddress, short regValue)
             {
-                deviceAddress = dA;
-                regAddress = rA;
-                regValue = rV;
+                this.deviceAddress = deviceAddress;
+                this.regAddress = regAddress;
+                this.regValue = regValue;
             }
         }
 
@@ -296,7 +296,7 @@ namespace Jalnetia.DeviceInterface
             arrayList = new ArrayList();
             // Prefills one empty entry per second of the day, so the loaders and the logging tick
             // can assign by index without Add.
-            for (int i = 0; i < ConstantValues.RSecondsInDay; i++) arrayList.Add(new LoggingData());
+            for (int i = 0; i < ConstantValues.SecondsInDay; i++) arrayList.Add(new LoggingData());
         }
 
 
@@ -315,12 +315,12 @@ namespace Jalnetia.DeviceInterface
             string currentDate = GeneralNameManager.DateFromFileName(activeLoggingFile);
             BinaryReader br = new BinaryReader(File.Open(activeLoggingFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
-            // A day file holds RSecondsInDay records of 12 bytes each. The whole file is read at
+            // A day file holds SecondsInDay records of 12 bytes each. The whole file is read at
             // once so the handle is released before parsing.
-            byte[] logTable = br.ReadBytes(ConstantValues.RSecondsInDay * 12);
+            byte[] logTable = br.ReadBytes(ConstantValues.SecondsInDay * 12);
             br.Close();
             BinaryReader brMem = new BinaryReader(new MemoryStream(logTable));
-            for (int i = 0; i < ConstantValues.RSecondsInDay; i++)
+            for (int i = 0; i < ConstantValues.SecondsInDay; i++)
             {
                 short channel1 = brMem.ReadInt16();
                 short channel2 = brMem.ReadInt16();
@@ -345,7 +345,7 @@ namespace Jalnetia.DeviceInterface
 
             BinaryReader br = new BinaryReader(File.Open(activeLoggingFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
-            byte[] logTable = br.ReadBytes(ConstantValues.RSecondsInDay * 12);
+            byte[] logTable = br.ReadBytes(ConstantValues.SecondsInDay * 12);
             br.Close();
             BinaryReader brMem = new BinaryReader(new MemoryStream(logTable));
 
@@ -356,7 +356,7 @@ namespace Jalnetia.DeviceInterface
             if (File.Exists(PathInformation.LoggingPath + yesterday))
             {
                 BinaryReader br2 = new BinaryReader(File.Open(PathInformation.LoggingPath + yesterday, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                byte[] logYesterday = br2.ReadBytes(ConstantValues.RSecondsInDay * 12);
+                byte[] logYesterday = br2.ReadBytes(ConstantValues.SecondsInDay * 12);
                 br2.Close();
                 brMemYesterday = new BinaryReader(new MemoryStream(logYesterday));
             }
@@ -373,7 +373,7 @@ namespace Jalnetia.DeviceInterface
                 // Skips the part of yesterday that falls outside the last 24 hours, at 12 bytes
                 // per record.
                 brMemYesterday.BaseStream.Seek(secondsOfTodayForYesterdaysFile * 12, SeekOrigin.Begin);
-                for (int i = secondsOfTodayForYesterdaysFile; i < ConstantValues.RSecondsInDay; i++)
+                for (int i = secondsOfTodayForYesterdaysFile; i < ConstantValues.SecondsInDay; i++)
                 {
                     short channel1 = brMemYesterday.ReadInt16();
                     short channel2 = brMemYesterday.ReadInt16();
@@ -440,16 +440,16 @@ namespace Jalnetia.DeviceInterface
                     parentForm.Counter = counter;
                     firstRead = false;
                 }
-                DateTime date1 = DateTime.Parse(GeneralNameManager.DailyTimeFromCounter(counter));
+                DateTime counterTime = DateTime.Parse(GeneralNameManager.DailyTimeFromCounter(counter));
                 DateTime now = DateTime.Now;
-                TimeSpan ts = now - date1;
+                TimeSpan ts = now - counterTime;
 
-                Hashtable ht2 = activeLoggerDevice.Device.RegisterAddressTable;
-                short ch1 = ((Register)ht2[10]).Value;
-                short ch2 = ((Register)ht2[11]).Value;
-                short ch3 = ((Register)ht2[12]).Value;
-                short ch4 = ((Register)ht2[13]).Value;
-                short ch5 = ((Register)ht2[14]).Value;
+                Hashtable registerAddressTable = activeLoggerDevice.Device.RegisterAddressTable;
+                short ch1 = ((Register)registerAddressTable[10]).Value;
+                short ch2 = ((Register)registerAddressTable[11]).Value;
+                short ch3 = ((Register)registerAddressTable[12]).Value;
+                short ch4 = ((Register)registerAddressTable[13]).Value;
+                short ch5 = ((Register)registerAddressTable[14]).Value;
                 short[] ch = { ch1, ch2, ch3, ch4, ch5 };
                 // From about half a second into the pending second, the alarm display is refreshed
                 // with invert set. This happens before the full second passes and nothing is
@@ -492,7 +492,7 @@ namespace Jalnetia.DeviceInterface
 
                 }
 
-                var registerAddressTable = activeLoggerDevice.Device.RegisterAddressTable;
+                registerAddressTable = activeLoggerDevice.Device.RegisterAddressTable;
 
                 ch1 = ((Register)registerAddressTable[10]).Value;
                 ch2 = ((Register)registerAddressTable[11]).Value;
@@ -630,7 +630,7 @@ namespace Jalnetia.DeviceInterface
 
                bool upperAlarm = (chValues[i] > upperAlarmValue) && activeLoggerDevice.ChannelList[i].UseAlarmValues;
                bool lowerAlarm = (chValues[i] < lowerAlarmValue) && activeLoggerDevice.ChannelList[i].UseAlarmValues;
-               bool sensorBreakAlarm = bitler[i] && activeLoggerDevice.ChannelList[i].UseAlarmForSensorBreak;
+               bool sensorBreakAlarm = sensorBreaks[i] && activeLoggerDevice.ChannelList[i].UseAlarmForSensorBreak;
 
                alarmActive[i] = upperAlarm | lowerAlarm | sensorBreakAlarm;
                // Sensor break wins over the upper alarm, and the upper alarm wins over the lower
@@ -647,10 +647,10 @@ namespace Jalnetia.DeviceInterface
 
            for (int i = 1; i <= ConstantValues.ChannelCountPerDevice; i++)
            {
-               // bitler[i-1] true means the sensor is broken, so the bit is written as 0. A set
+               // sensorBreaks[i-1] true means the sensor is broken, so the bit is written as 0. A set
                // bit means the sensor is sound, and GetDataValidity relies on that.
-               sb += (bitler[i-1] ? (0) : (1)) << i;
-               bool sensorBreakAlarm = bitler[i - 1] && activeLoggerDevice.ChannelList[i - 1].UseAlarmForSensorBreak;
+               sb += (sensorBreaks[i-1] ? (0) : (1)) << i;
+               bool sensorBreakAlarm = sensorBreaks[i - 1] && activeLoggerDevice.ChannelList[i - 1].UseAlarmForSensorBreak;
                alarmsExist |= sensorBreakAlarm;
                 
            }
@@ -673,7 +673,7 @@ namespace Jalnetia.DeviceInterface
             // bit 0 ~ comm status = 1 demek iletişim var demek, 0 = COMM erroru var
             int sb = 0;
             for (int i = 1; i <= ConstantValues.ChannelCountPerDevice; i++)
-                sb += (bitler[i - 1] ? (0) : (1)) << i;
+                sb += (sensorBreaks[i - 1] ? (0) : (1)) << i;
             sb+=((communicationIsAlive)?(1):(0));
             return (byte)sb;
         }
@@ -768,22 +768,22 @@ namespace Jalnetia.DeviceInterface
                     try
                     {
                         // Register'ları oku
-                        short[] rv = rtu.ReadMultipleHoldingRegisters(1, 0, 100);
+                        short[] registerValues = rtu.ReadMultipleHoldingRegisters(1, 0, 100);
                         // Device'taki register'ları güncelle
-                        var rat = activeLoggerDevice.Device.RegisterAddressTable;
-                        foreach (DictionaryEntry item in rat)
+                        var registerAddressTable = activeLoggerDevice.Device.RegisterAddressTable;
+                        foreach (DictionaryEntry item in registerAddressTable)
                         {
                             Register currentRegister = (Register)item.Value;
 
                             //  İletişim yeni kurulduysa ya da okunandan farklı değer varsa register'a update_required flag'ını koy.
-                            if (!(communicationIsAlive && !firstRead) || currentRegister.Value != rv[currentRegister.Address])
+                            if (!(communicationIsAlive && !firstRead) || currentRegister.Value != registerValues[currentRegister.Address])
                             {
                                 currentRegister.UpdateRequired = true;
                             }
-                            currentRegister.Value = rv[currentRegister.Address];
+                            currentRegister.Value = registerValues[currentRegister.Address];
                         }
                         // coilleri oku
-                        bitler = rtu.ReadCoils(1, 0, ConstantValues.ChannelCountPerDevice);
+                        sensorBreaks = rtu.ReadCoils(1, 0, ConstantValues.ChannelCountPerDevice);
 
 
                         // The form is told only on a change from lost to alive, and the failure
@@ -916,7 +916,7 @@ namespace Jalnetia.DeviceInterface
             this.activeLogFileName = GeneralNameManager.GetFileNameFromDate(DateTime.Now, deviceDefinitionNumber);
             string filePath = PathInformation.LoggingPath + activeLogFileName;
             if (!File.Exists(filePath))
-                File.WriteAllBytes(filePath, new byte[ConstantValues.RSecondsInDay * 12]);
+                File.WriteAllBytes(filePath, new byte[ConstantValues.SecondsInDay * 12]);
         }
 
         public LoggerDevice ActiveLoggerDevice

@@ -98,9 +98,9 @@ namespace Jalnetia.DeviceInterface {
                 decimal tempPropLow = gcp.LowerValue;
                 decimal tempPropHigh = gcp.UpperValue;
                 int decimalPoint = gcp.LinkedChannel.DecimalPoint;
-                string DecimalStr = "0." + "".PadLeft(decimalPoint, '0');
-                string strLowerProp = (Convert.ToDouble(tempPropLow) / System.Math.Pow(10, decimalPoint)).ToString(DecimalStr);
-                string strUpperProp = (Convert.ToDouble(tempPropHigh) / System.Math.Pow(10, decimalPoint)).ToString(DecimalStr);
+                string decimalFormat = "0." + "".PadLeft(decimalPoint, '0');
+                string strLowerProp = (Convert.ToDouble(tempPropLow) / System.Math.Pow(10, decimalPoint)).ToString(decimalFormat);
+                string strUpperProp = (Convert.ToDouble(tempPropHigh) / System.Math.Pow(10, decimalPoint)).ToString(decimalFormat);
                 string range = strLowerProp + " .. " + strUpperProp;
                 selectedChannelsGrid.Rows.Add(format.ChannelPropertyList[cntr].LinkedChannel.ChannelNumber, "", format.ChannelPropertyList[cntr].LinkedChannel.Definition, gcp.PropertyIndex, strLowerProp, strUpperProp);
 
@@ -175,7 +175,7 @@ namespace Jalnetia.DeviceInterface {
             double tempRegisterLow;
             double tempRegisterHigh;
             int decimalPoint;
-            string chranStr;
+            string decimalFormat;
 
             // alttan üste ekliyoruz
             for(int cntr = channelGrid.SelectedRows.Count - 1; cntr >= 0; cntr--) {
@@ -212,10 +212,10 @@ namespace Jalnetia.DeviceInterface {
                     }
                 }
 
-                chranStr = "0." + "".PadLeft(decimalPoint, '0');
+                decimalFormat = "0." + "".PadLeft(decimalPoint, '0');
                 // The PropertyIndex cell is the list count before the add, so it equals the new
                 // property's position in selectedPropertyList and the grid row index.
-                selectedChannelsGrid.Rows.Add(channelGrid.SelectedRows[cntr].Cells[0].Value.ToString(), "", channelGrid.SelectedRows[cntr].Cells[1].Value.ToString(), selectedPropertyList.Count.ToString(), tempRegisterLow.ToString(chranStr), tempRegisterHigh.ToString(chranStr));
+                selectedChannelsGrid.Rows.Add(channelGrid.SelectedRows[cntr].Cells[0].Value.ToString(), "", channelGrid.SelectedRows[cntr].Cells[1].Value.ToString(), selectedPropertyList.Count.ToString(), tempRegisterLow.ToString(decimalFormat), tempRegisterHigh.ToString(decimalFormat));
 
                 // renk alanına renk gireceğiz
                 int selRows = selectedChannelsGrid.Rows.Count + 1;

@@ -343,7 +343,7 @@ namespace Jalnetia.DeviceInterface
 		/// <summary>
 		/// Prints whichever grid is currently shown, with the title showing the report period.
 		/// </summary>
-		private void yToolStripMenuItem_Click(object sender, EventArgs e)
+		private void yazdırToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -475,7 +475,7 @@ namespace Jalnetia.DeviceInterface
 		private ToolStripMenuItem dosyaToolStripMenuItem;
 		private ToolStripMenuItem farklıKaydetToolStripMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
-		private ToolStripMenuItem yToolStripMenuItem;
+		private ToolStripMenuItem yazdırToolStripMenuItem;
 		private ToolStripMenuItem çıkışToolStripMenuItem;
 		private StatusStrip statusStrip1;
 		private ToolStripStatusLabel statusLabelReportInformation;
@@ -507,7 +507,7 @@ namespace Jalnetia.DeviceInterface
 			this.farklıKaydetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.baskıÖnizlemeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.yToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.yazdırToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.çıkışToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -533,7 +533,7 @@ namespace Jalnetia.DeviceInterface
             this.farklıKaydetToolStripMenuItem,
             this.toolStripSeparator1,
             this.baskıÖnizlemeToolStripMenuItem,
-            this.yToolStripMenuItem,
+            this.yazdırToolStripMenuItem,
             this.toolStripSeparator2,
             this.çıkışToolStripMenuItem});
 			this.dosyaToolStripMenuItem.Name = "dosyaToolStripMenuItem";
@@ -556,11 +556,11 @@ namespace Jalnetia.DeviceInterface
 			resources.ApplyResources(this.baskıÖnizlemeToolStripMenuItem, "baskıÖnizlemeToolStripMenuItem");
 			this.baskıÖnizlemeToolStripMenuItem.Click += new System.EventHandler(this.baskıÖnizlemeToolStripMenuItem_Click);
 			// 
-			// yToolStripMenuItem
+			// yazdırToolStripMenuItem
 			// 
-			this.yToolStripMenuItem.Name = "yToolStripMenuItem";
-			resources.ApplyResources(this.yToolStripMenuItem, "yToolStripMenuItem");
-			this.yToolStripMenuItem.Click += new System.EventHandler(this.yToolStripMenuItem_Click);
+			this.yazdırToolStripMenuItem.Name = "yazdırToolStripMenuItem";
+			resources.ApplyResources(this.yazdırToolStripMenuItem, "yazdırToolStripMenuItem");
+			this.yazdırToolStripMenuItem.Click += new System.EventHandler(this.yazdırToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator2
 			// 

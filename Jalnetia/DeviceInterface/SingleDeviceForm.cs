@@ -31,14 +31,14 @@ namespace Jalnetia.DeviceInterface
         /// The graph's records, one slot per second of the day, so yesterday's last hours stay on
         /// the graph after midnight.
         /// </summary>
-        private readonly LoggingData[] graphData = new LoggingData[ConstantValues.RSecondsInDay];
+        private readonly LoggingData[] graphData = new LoggingData[ConstantValues.SecondsInDay];
         private int graphCounter;
 
         /// <summary>
         /// The newest record; rows after it stay blank. A stored day, which nothing counts, shows
         /// whole.
         /// </summary>
-        private int counter = ConstantValues.RSecondsInDay - 1;
+        private int counter = ConstantValues.SecondsInDay - 1;
         private bool scrolling = true;
         private bool graphAlreadyLoaded;
         private bool graphUpdateActive = true;
@@ -57,7 +57,7 @@ namespace Jalnetia.DeviceInterface
             // A virtual list, one item per second of the day as the LogManager's list holds them:
             // Mono's DataGridView takes time in proportion to its rows on every repaint.
             records = new ListView { Dock = DockStyle.Fill, View = View.Details, VirtualMode = true, FullRowSelect = true, GridLines = true, MultiSelect = false,
-                VirtualListSize = ConstantValues.RSecondsInDay };
+                VirtualListSize = ConstantValues.SecondsInDay };
             records.Columns.Add(SLocale.GetString("Date"), 80);
             records.Columns.Add(SLocale.GetString("Time"), 60);
             for (int i = 0; i < ConstantValues.ChannelCountPerDevice; i++)
@@ -338,7 +338,7 @@ namespace Jalnetia.DeviceInterface
 
         private static int Second(int counter)
         {
-            int n = ConstantValues.RSecondsInDay;
+            int n = ConstantValues.SecondsInDay;
             return (counter % n + n) % n;
         }
 

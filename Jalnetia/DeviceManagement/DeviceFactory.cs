@@ -86,15 +86,15 @@ namespace Jalnetia.DeviceManagement
             var device = ((Device)supportedDevices[deviceCode]).Clone();
             // The same definition file also serves as a spreadsheet data source, with Regs and
             // Coils sheets.
-            var deviceDefinitiveDataBase = new DatabaseCommunicator((string)supportedDeviceFileNames[deviceCode]);
+            var deviceDefinitionDatabase = new DatabaseCommunicator((string)supportedDeviceFileNames[deviceCode]);
             DataTable registers = null;
             DataTable coils = null;
             // If either query fails, CreateDevice fails as a whole, as it does for a bad register
             // row below.
             try
             {
-                registers = deviceDefinitiveDataBase.VeriTablosuGetir("SELECT * FROM [Regs$]");
-                coils = deviceDefinitiveDataBase.VeriTablosuGetir("SELECT * FROM [Coils$]");
+                registers = deviceDefinitionDatabase.VeriTablosuGetir("SELECT * FROM [Regs$]");
+                coils = deviceDefinitionDatabase.VeriTablosuGetir("SELECT * FROM [Coils$]");
             }
             catch (Exception e)
             {

@@ -69,10 +69,10 @@ namespace Jalnetia.DeviceManagement
         /// <param name="deviceSerialNumber"></param>
         public Device LoadAndCheckDeviceConnection(string port, string deviceSerialNumber)
         {
-            // index = -1 , eğer eşleştirme hatası varsa aksi durumda cihaz kodu döner.
-            int index = CommLib.DeviceConnector.GetDeviceIdentity(port, 38400, CommLib.SerialCommunicationBase.Parity.none, 0x01, deviceSerialNumber);
+            // deviceCode = -1 , eğer eşleştirme hatası varsa aksi durumda cihaz kodu döner.
+            int deviceCode = CommLib.DeviceConnector.GetDeviceIdentity(port, 38400, CommLib.SerialCommunicationBase.Parity.none, 0x01, deviceSerialNumber);
             // A -1 result means the identity check failed, so there is no device.
-            if (index == -1)
+            if (deviceCode == -1)
                 return null;
 
             Device device;
@@ -80,7 +80,7 @@ namespace Jalnetia.DeviceManagement
             {
                  // An unknown code throws inside GetCreatedDevice. The catch below turns that into
                  // null.
-                 device = deviceFactory.GetCreatedDevice(index);
+                 device = deviceFactory.GetCreatedDevice(deviceCode);
                 if (device == null)
                     return device;
                 // Uses the same 38400 baud and no-parity settings that the identity check used.
@@ -116,8 +116,8 @@ namespace Jalnetia.DeviceManagement
             ftdiAdapter.GetDeviceList(ftdiDeviceList);
             Console.WriteLine("Tüm cihaz Bilgileri");
             Console.WriteLine("--------------------------------------------------------");
-            foreach (FTDI.FT_DEVICE_INFO_NODE str in ftdiDeviceList)
-                Console.WriteLine(str.SerialNumber + " " + str.Description);
+            foreach (FTDI.FT_DEVICE_INFO_NODE node in ftdiDeviceList)
+                Console.WriteLine(node.SerialNumber + " " + node.Description);
             Console.WriteLine("--------------------------------------------------------");
 
             for (uint devIndex = 0; devIndex < numDevs; devIndex++)
@@ -136,10 +136,10 @@ namespace Jalnetia.DeviceManagement
                     string comPort = "";
                     ftdiAdapter.GetCOMPort(out comPort);
 
-                    uint UserArea = 0;
+                    uint userAreaSize = 0;
                     // The buffer size comes from the EEPROM user area size reported by the chip.
-                    ftdiAdapter.EEUserAreaSize(ref UserArea);
-                    byte[] userAreaArray = new byte[UserArea];
+                    ftdiAdapter.EEUserAreaSize(ref userAreaSize);
+                    byte[] userAreaArray = new byte[userAreaSize];
                     uint bytesRead = 0;
                     ftdiAdapter.EEReadUserArea(userAreaArray, ref bytesRead);
 

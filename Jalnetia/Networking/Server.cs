@@ -67,8 +67,8 @@ namespace Jalnetia.Networking
             // when the client disconnects.
             while (true)  // hata olusana kadar doner
             {
-                var soket1 = (Socket)obj;
-                var ns = new NetworkStream(soket1); // Baglanti turune gore uygun stream nesnesi cagriliyor
+                var socket = (Socket)obj;
+                var ns = new NetworkStream(socket); // Baglanti turune gore uygun stream nesnesi cagriliyor
                 var sw = new BinaryWriter(ns); //networkstream nesnesine data yazmak icin binarywriter nesnesi olustur
                 var sr = new BinaryReader(ns); //networkstream nesnesinden data okumak icin binaryreader nesnesi olustur
                 try
@@ -98,7 +98,7 @@ namespace Jalnetia.Networking
                 {
                     Console.WriteLine("Sunucu hatası!");
                     // Any failure ends this client's thread and closes its socket.
-                    soket1.Close();
+                    socket.Close();
                     return;
                 }
             }

@@ -183,9 +183,9 @@ namespace Jalnetia.Reporting
         {
             string path = PathInformation.LoggingPath + GeneralNameManager.GetFileNameFromDate(date, device.DefinitionNumber);
             if (!File.Exists(path))
-                return new byte[ConstantValues.RSecondsInDay * 12];
+                return new byte[ConstantValues.SecondsInDay * 12];
             using (BinaryReader br = new BinaryReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                return br.ReadBytes(ConstantValues.RSecondsInDay * 12);
+                return br.ReadBytes(ConstantValues.SecondsInDay * 12);
         }
 
         /// <summary>
