@@ -100,7 +100,7 @@ namespace Jalnetia.DeviceInterface
             Control control = (Control)registerControlsWithAddressKey[(short)register.Address];
             if (control != null)
             {
-                updateRegisterControl((Control)registerControlsWithAddressKey[(short)register.Address], register, loggerDevice);
+                updateRegisterControl(control, register, loggerDevice);
             }
             if (CurrentCalibrationRegisterAddress != -1)
             {
@@ -504,9 +504,9 @@ namespace Jalnetia.DeviceInterface
                 // minimum of 150 shows as 1.50.
                 control.MulCoefficient = decimal.One / (decimal)(Math.Pow(10, decPoint));
                 control.Increment = control.MulCoefficient;
-                control.Minimum = (decimal)reg.MinimumValue / (decimal)Math.Pow(10, decPoint);
+                control.Minimum = reg.MinimumValue / (decimal)Math.Pow(10, decPoint);
 
-                control.Maximum = (decimal)reg.MaximumValue / (decimal)Math.Pow(10, decPoint);
+                control.Maximum = reg.MaximumValue / (decimal)Math.Pow(10, decPoint);
                 control.SetVisibleValue(reg.Value);
             }
             //Logic Inputlar 
@@ -518,9 +518,9 @@ namespace Jalnetia.DeviceInterface
                 control.DecimalPlaces = decPoint;
                 control.MulCoefficient = decimal.One / (decimal)(Math.Pow(10, decPoint));
                 control.Increment = control.MulCoefficient;
-                control.Minimum = (decimal)reg.MinimumValue / (decimal)Math.Pow(10, decPoint);
+                control.Minimum = reg.MinimumValue / (decimal)Math.Pow(10, decPoint);
 
-                control.Maximum = (decimal)reg.MaximumValue / (decimal)Math.Pow(10, decPoint);
+                control.Maximum = reg.MaximumValue / (decimal)Math.Pow(10, decPoint);
                 control.SetVisibleValue(reg.Value);
             }
             //RangeTimer 1..5 

@@ -161,7 +161,7 @@ namespace Jalnetia.DeviceInterface
                 // Equal bounds would divide by zero, so NaN is returned instead.
                 if (highScale - lowScale == 0) return Double.NaN;
 
-                return (double)((this[index] - lowScale))/((double)(highScale - lowScale)) * 100.0;
+                return (double)(this[index] - lowScale) / (highScale - lowScale) * 100.0;
 
             }
 
@@ -200,8 +200,8 @@ namespace Jalnetia.DeviceInterface
         /// </summary>
         public int[] GetAlarmStatus()
         {
-            int[] sonuc = new int[5];
-            for(int i=0; i<5; i++)
+            int[] sonuc = new int[ConstantValues.ChannelCountPerDevice];
+            for(int i=0; i<ConstantValues.ChannelCountPerDevice; i++)
             {
                 // bu kısmı else if 'e çevirirsen eğer down akarm tanımlıysa bu çalışmaz, hoş olmaz.
                 if (device.ChannelList[i].UseAlarmForSensorBreak) // sensör bozuksa ve bu kanal için alarm tanımlıysa
@@ -303,8 +303,7 @@ namespace Jalnetia.DeviceInterface
         private void StartLoggingTimer()
         {
             
-            TimerCallback tcb = MakeLogAndUpdateInterface;
-            logTimer = new Timer(tcb);
+            logTimer = new Timer(MakeLogAndUpdateInterface);
             logTimer.Change(500, logFrequency);
             statStartTime = DateTime.Now;
         }
@@ -704,8 +703,7 @@ namespace Jalnetia.DeviceInterface
                 {
                     // When the port cannot be opened at start, the same one-second recovery check
                     // is started.
-                    TimerCallback tcb3 = portControl;
-                    portRestartTimer = new Timer(tcb3);
+                    portRestartTimer = new Timer(portControl);
                     portRestartTimer.Change(0, 1000);
                     if (rtu != null)
                     {
@@ -845,8 +843,7 @@ namespace Jalnetia.DeviceInterface
             if (portRestartTimer == null)
             {
                 Console.WriteLine("Starting device recovery timer");
-                TimerCallback tcb3 = portControl;
-                portRestartTimer = new Timer(tcb3);
+                portRestartTimer = new Timer(portControl);
                 // Checks the port every 1000 ms, starting at once.
                 portRestartTimer.Change(0, 1000);
             }

@@ -100,8 +100,8 @@ namespace Jalnetia.DeviceInterface
 			// grids share one face and size.
 			statisticsGrid.Font = new System.Drawing.Font(reportGrid.Font.Name, reportDataGenerator.ActiveReportFormat.FontSize);
 			
-			// The generator also decides CalculateStatistics. The grid choice above depends on it,
-			// so that check is repeated at the end before building statistics.
+			// With CalculateStatistics the generator also fills the statistics, which are built into
+			// their grid at the end.
 			gridData = reportDataGenerator.CreateGridColumns();
 			if(gridData == null)
 				return false;
@@ -713,10 +713,10 @@ namespace Jalnetia.DeviceInterface
 			System.Drawing.Printing.Margins margins = new System.Drawing.Printing.Margins();
 			// The factor 3.937 converts millimetres to the hundredths of an inch that Margins
 			// uses. For example, 10 becomes 39.37, which truncates to 39.
-			margins.Left       = (int) ((float)reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Left * 3.937f);
-			margins.Right      = (int) ((float)reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Right * 3.937f);
-			margins.Top        = (int) ((float)reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Top * 3.937f);
-			margins.Bottom     = (int) ((float)reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Bottom * 3.937f);
+			margins.Left       = (int) (reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Left * 3.937f);
+			margins.Right      = (int) (reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Right * 3.937f);
+			margins.Top        = (int) (reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Top * 3.937f);
+			margins.Bottom     = (int) (reportDataGenerator.ActiveReportFormat.ReportPaperOptions.Bottom * 3.937f);
 
 			printer.PrintMargins = margins;
 

@@ -186,8 +186,7 @@ namespace Jalnetia.DeviceManagement
                     else                // cihaz daha önce sisteme kayıtlı
                     {
 
-                        string s = dStr.CihazSeriNo.ToString();
-                        var registeredDevice = registeredDevices.GetLoggerDevice(s);
+                        var registeredDevice = registeredDevices.GetLoggerDevice(dStr.CihazSeriNo.ToString());
                         registeredDevice.Device = tmpDevice;
                         devList.Add(registeredDevice);
                     }

@@ -76,7 +76,6 @@ namespace Jalnetia.Networking
                     // Blocks until the client sends a length-prefixed string. Its content is not
                     // used. It only triggers one reply.
                     var gelenpaket = sr.ReadString(); //pakedi istenilen bi kelime ya da cumleye attama
-                    int length = gelenpaket.Length;
                     // When there is no data or it is empty, nothing is written, and the client's
                     // read for that request times out.
                     string[] Data = jalnetiaFace.GetOnlineData();
