@@ -26,6 +26,7 @@ namespace Jalnetia.DeviceInterface
         private readonly StatusStrip statusStrip = new StatusStrip();
         private readonly NotifyIcon notifyIcon = new NotifyIcon();
         private readonly Timer autoStatusTimer = new Timer();
+        private readonly Timer activeWindowTimer = new Timer { Interval = 1000 };
         private readonly ToolStripMenuItem editFormatMenu = new ToolStripMenuItem(SLocale.GetString("MenuEditFormat"));
         private readonly ToolStripMenuItem reportMenu = new ToolStripMenuItem(SLocale.GetString("MenuReport"));
         private readonly ToolStripMenuItem statisticsMenu = new ToolStripMenuItem(SLocale.GetString("MenuCalculateStatistics"));
@@ -65,6 +66,10 @@ namespace Jalnetia.DeviceInterface
             notifyIcon.Text = Application.ProductName;
             notifyIcon.DoubleClick += delegate { Show(); Activate(); };
             autoStatusTimer.Tick += autoStatusTimer_Tick;
+            // Mono raises no MdiChildActivate when a click on its title bar brings a device window
+            // to the front: the window in front is looked at every second.
+            activeWindowTimer.Tick += JalnetiaInterface_MdiChildActivate;
+            activeWindowTimer.Start();
             Load += JalnetiaInterface_Load;
             FormClosing += JalnetiaInterface_FormClosing;
             MdiChildActivate += JalnetiaInterface_MdiChildActivate;
@@ -226,6 +231,7 @@ namespace Jalnetia.DeviceInterface
                 Hide();
                 return;
             }
+            activeWindowTimer.Stop();
             foreach (LogManager logManager in logManagers) logManager.terminateAllOperations();
             notifyIcon.Visible = false;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -86,13 +87,27 @@ namespace Jalnetia.Tests
                     // A second window of the logger (as a stored day opens) closed again: the live
                     // window left in front is the one that shows the records.
                     SingleDeviceForm live = (SingleDeviceForm)main.ActiveMdiChild;
-                    typeof(JalnetiaInterface).GetMethod("OpenDeviceWindow", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(main, new object[] { live.LogManager.ActiveLoggerDevice, new Action<SingleDeviceForm>(form => { }) });
+                    MethodInfo openDeviceWindow = typeof(JalnetiaInterface).GetMethod("OpenDeviceWindow", BindingFlags.NonPublic | BindingFlags.Instance);
+                    object[] secondWindow = { live.LogManager.ActiveLoggerDevice, new Action<SingleDeviceForm>(form => { }) };
+                    openDeviceWindow.Invoke(main, secondWindow);
                     LoggerStandIn.Pump(0.5);
                     Assert.False(live.LogManager.Activated);
                     main.ActiveMdiChild.Close();
                     LoggerStandIn.Pump(0.5);
                     Assert.True(live.LogManager.Activated);
+                    // Opened again, then the live window brought to the front by a click on its
+                    // title bar, as Mono passes it on (no MdiChildActivate): within a second only
+                    // the window in front shows the records.
+                    openDeviceWindow.Invoke(main, secondWindow);
+                    SingleDeviceForm second = (SingleDeviceForm)main.ActiveMdiChild;
+                    Point title = live.Parent.PointToScreen(new Point(live.Left + 60, live.Top + 8));
+                    MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                    foreach (int message in new[] { 0xA1, 0xA2 }) // WM_NCLBUTTONDOWN, WM_NCLBUTTONUP on HTCAPTION
+                        wndProc.Invoke(live, new object[] { Message.Create(live.Handle, message, (IntPtr)2, (IntPtr)((title.Y << 16) | title.X)) });
+                    LoggerStandIn.Pump(1.5);
+                    Assert.Same(live, main.ActiveMdiChild);
+                    Assert.True(live.LogManager.Activated);
+                    Assert.False(second.LogManager.Activated);
                     DGlobal.Settings.UseCloseButtonForTray = false;
                     main.Close();
 
